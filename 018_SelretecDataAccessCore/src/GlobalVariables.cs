@@ -1,0 +1,23 @@
+using SimpleInjector;
+using System;
+using System.Collections.Generic;
+
+namespace Selretec.DataAccessCore
+{
+    /// <summary>
+    /// Maintains Variables that are global and should be used through out the Application
+    /// </summary>
+    public static class GlobalVariables
+    {
+        /// <summary>
+        /// Object of Container class
+        /// </summary>
+        public static readonly Dictionary<string, Container> TenantContainer = new Dictionary<string, Container>();
+
+        /// <summary>
+        /// Taken as a monitor by GetTenantInstance, and also disposed there by a using block after
+        /// each tenant container lookup.
+        /// </summary>
+        public static readonly VersioningLock VersioningLock = new VersioningLock();
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+using Selretec.Rest.DTO;
+
+namespace Selretec.RuleEngine.CS100P
+{
+    /// <summary>
+    /// Sets only the converter lens with MCNS block "11". The value is passed through unchecked.
+    /// </summary>
+    public class SetConverterLensRuleEngine
+    {
+        private UserIdentity userIdentity;
+
+        public List<ResponseDictionary> Execute(UserIdentity userIdentity, string functionalityName, Dictionary<string, object> inputSettings = null)
+        {
+            this.userIdentity = userIdentity;
+
+            List<ResponseDictionary> outputResponseDict = new List<ResponseDictionary>();
+
+            string commandId = "MCNS";
+            string inputParamBlockId = "11";
+            // DTO への格納
+            List<InputParameter> inputParameters = new List<InputParameter>();
+
+            // inputSettings must contain ConverterLens, or the call throws before anything is
+            // sent.
+            Dictionary<string, object> inputParamDict = new Dictionary<string, object>{
+                {"ConverterLens"    , inputSettings["ConverterLens"]},
+            };
+
+            DeviceResponseService.UpdateInputParameterList(inputParamBlockId, inputParamDict, ref inputParameters);
+
+            Dictionary<string, object> inputParams = new Dictionary<string, object> { { commandId, inputParameters } };
+
+            DeviceResponseService.ExecuteCommandTerminateIfError(commandId, userIdentity, ref outputResponseDict, inputParams);
+
+            return outputResponseDict;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Concurrent;
+using Selretec.ContextServices.Service;
+using Selretec.Rest.DTO;
+using Selretec.Utilities;
+using Selretec.Constants;
+using DataAccessProxy.BE;
+
+namespace Selretec.Instrument.CS100P
+{
+    public class MeasureSampleProcessFlow
+    {
+        private UserIdentity userIdentity;
+
+        private Sample sample;
+
+        private SampleDataProperty sampleDataProperty;
+
+        private FunctionalitySetting myFunctionalitySetting = null;
+
+        private ViewCommunicationStatus viewCommunicationStatus;
+        
+
+        /// <summary>
+        /// Stores the user and setting and returns the setting as given; ReturnResponse is left as
+        /// the caller set it.
+        /// </summary>
+        public FunctionalitySetting ExceuteProcess(FunctionalitySetting functionalitySetting)
+        {
+            this.userIdentity = functionalitySetting.User;
+            this.myFunctionalitySetting = functionalitySetting;
+
+
+
+            return functionalitySetting;
+        }
+    }
+}

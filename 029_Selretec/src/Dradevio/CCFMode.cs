@@ -1,0 +1,19 @@
+namespace Dradevio
+{
+    /// <summary>
+    /// The member names are upper case, OFF and ON, unlike the Off and On used in the other toggle
+    /// enums.
+    /// </summary>
+    public enum CCFMode : int
+    {
+        /// <summary>
+        /// Disable
+        /// </summary>
+        OFF = 0x00,
+
+        /// <summary>
+        /// Enable
+        /// </summary>
+        ON = 0x01
+    }
+}

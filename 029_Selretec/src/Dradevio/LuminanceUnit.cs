@@ -1,0 +1,20 @@
+namespace Dradevio
+{
+    /// <summary>
+    /// Only cd/m2 has a code of its own; every foot-lambert spelling listed below maps to 1.
+    /// </summary>
+    public enum LuminanceUnit : int
+    {
+        /// <summary>
+        /// cdm2
+        /// </summary>
+        cdm2 = 0x00,
+
+        /// <summary>
+        /// FtL: footlambert
+        /// FL: foot lambert
+        /// fL: footlambert
+        /// </summary>
+        other = 0x01
+    }
+}

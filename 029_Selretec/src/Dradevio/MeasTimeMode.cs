@@ -1,0 +1,11 @@
+namespace Dradevio
+{
+    /// <summary>
+    /// Auto is 0 and is the default.
+    /// </summary>
+    public enum MeasTimeMode : int
+    {
+        Auto = 0x00,
+        Manual = 0x01
+    }
+}

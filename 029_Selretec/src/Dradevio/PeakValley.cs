@@ -1,0 +1,12 @@
+namespace Dradevio
+{
+    /// <summary>
+    /// OFF is 0 and is the default.
+    /// </summary>
+    public enum PeakValley : int
+    {
+        OFF = 0,
+        Peak = 1,
+        Valley = 2
+    }
+}

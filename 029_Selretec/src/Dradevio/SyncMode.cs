@@ -1,0 +1,18 @@
+namespace Dradevio
+{
+    /// <summary>
+    /// Async is 0 and is the default.
+    /// </summary>
+    public enum SyncMode : int
+    {
+        /// <summary>
+        /// Async
+        /// </summary>
+        Async = 0x00,
+
+        /// <summary>
+        /// Sync
+        /// </summary>
+        Sync = 0x01
+    }
+}

@@ -1,0 +1,10 @@
+namespace Selretec.Constants
+{
+    /// <summary>
+    /// Holds the key name of the white calibration plate identifier.
+    /// </summary>
+    public static class CalibrationPlateIdentificationReadConstant
+    {
+        public const string WhiteCalibrationPlateID = "WhiteCalibrationPlateID";
+    }
+}
