@@ -111,7 +111,8 @@ namespace CalAppPlatform
         Video = 0,
         PC = 1,
         Both = 2,
-        Bit = 3
+        Bit = 3,
+        None = 4
     }
 
     public enum ResetTypes

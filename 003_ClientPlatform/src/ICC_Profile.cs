@@ -1,6 +1,13 @@
 namespace ClientPlatform
 {
 	/// <summary>
+	/// An ICC colour profile, set on or imported into a monitor profile.
+	/// </summary>
+	public class ICC_Profile
+	{
+	}
+
+	/// <summary>
 	/// Profile Class enumeration
 	/// </summary>
 

@@ -240,7 +240,7 @@ namespace Selretec.RuleEngineProxy
                 }
                 // Overriding is allowed, so if two plug-in types report the same first interface,
                 // the later one wins instead of throwing.
-                tenantPluginContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+                tenantPluginContainer = new Container { Options = { AllowOverridingRegistrations = true } };
                 foreach (var pluginType in pluginTypes)
                 {
                     // Each type is registered under the first interface that GetInterfaces

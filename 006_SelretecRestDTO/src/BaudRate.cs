@@ -1,6 +1,5 @@
 using System;
 using ServiceStack.ServiceHost;
-using ServiceStack.ServiceInterface.ServiceModel;
 
 namespace Selretec.Rest.DTO
 {

@@ -1,4 +1,3 @@
-using ServiceStack.ServiceInterface.ServiceModel;
 using System.Collections.Generic; 
 
 namespace Selretec.Rest.DTO

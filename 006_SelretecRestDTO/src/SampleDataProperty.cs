@@ -1,6 +1,5 @@
 using System;
 using ServiceStack.ServiceHost;
-using ServiceStack.ServiceInterface.ServiceModel;
 using System.Collections.Generic;
 
 namespace Selretec.Rest.DTO

@@ -1,6 +1,5 @@
 using System;
 using ServiceStack.ServiceHost;
-using ServiceStack.ServiceInterface.ServiceModel;
 using Selretec.Rest.Interface;
 
 namespace Selretec.Rest.DTO

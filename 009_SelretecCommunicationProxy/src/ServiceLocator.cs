@@ -17,8 +17,8 @@ namespace Selretec.CommunicationProxy
         /// Overriding is allowed so a repeated load re-registers the same services instead of
         /// throwing.
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(
-            new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container
+            { Options = { AllowOverridingRegistrations = true } };
 
         public static object GetInstance(Type serviceType)
         {

@@ -13,10 +13,10 @@ namespace Selretec.InstrumentProxy
     /// </summary>
     public static class ServiceLocator
     {
-        private static readonly Container SelretecContainer = new Container(new ContainerOptions
+        private static readonly Container SelretecContainer = new Container
         {
-            AllowOverridingRegistrations = true
-        });
+            Options = { AllowOverridingRegistrations = true }
+        };
 
         public static object GetInstance(Type serviceType)
         {

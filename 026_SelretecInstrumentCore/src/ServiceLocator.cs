@@ -233,7 +233,7 @@ namespace Selretec.InstrumentCore
                     AllContainer.TryRemove(instrumentId, out removed);
                 }
 
-                cnt = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+                cnt = new Container { Options = { AllowOverridingRegistrations = true } };
                 foreach (Type item in pluginTypes)
                 {
                      // Each type is registered under its first interface; because overriding is

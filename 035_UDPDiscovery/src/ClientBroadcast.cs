@@ -17,16 +17,19 @@ namespace UDP_Discovery
         IPEndPoint broadcastEndPoint;
         private bool _disposed = false;
 
-        public ClientBroadcast(int broadcastPort)
+        public ClientBroadcast(int broadcastPort, IPAddress broadcastAddress = null)
         {
-            broadcastEndPoint = new IPEndPoint(IPAddress.Broadcast, broadcastPort);
+            broadcastEndPoint = new IPEndPoint(broadcastAddress ?? IPAddress.Broadcast, broadcastPort);
             // The address list is read once; interfaces added later are not used.
             IPHostEntry hostEntry = Dns.GetHostEntry(Dns.GetHostName());
 
             IPAddress addr;
 
             List<MyUdpClient> myUDPClients = new List<MyUdpClient>();
-
+            // A loopback target is reached from the loopback address alone.
+            if (broadcastAddress != null && IPAddress.IsLoopback(broadcastAddress))
+                myUDPClients.Add(new MyUdpClient(new IPEndPoint(IPAddress.Loopback, 0)));
+            else
             for (int i = 0; i < hostEntry.AddressList.Length; i++)
             {
                 if (hostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork)

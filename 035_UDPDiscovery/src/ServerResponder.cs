@@ -112,9 +112,10 @@ namespace UDP_Discovery
             // BitConverter uses machine byte order, and the listener reads it the same way, so
             // both ends must share endianness.
             byte[] iBytes = BitConverter.GetBytes(ServiceID);
+            byte[] pBytes = BitConverter.GetBytes((ushort)BroadcastPort);
 
             Array.Copy(iBytes, 0, responseBytes, 24, 2);
-            Array.Copy(iBytes, 0, responseBytes, 26, 2);
+            Array.Copy(pBytes, 0, responseBytes, 26, 2);
 
             return responseBytes;
         }

@@ -15,22 +15,26 @@ namespace UDP_Discovery
         public event EventHandler ClientFound;
 
         private List<HostInfo> _ClientsFound = new List<HostInfo>();
+        private readonly object _clientsLock = new object();
         private bool _disposed = false;
 
+        /// <param name="broadcastAddress">Where the survey goes; null keeps 255.255.255.255. A loopback
+        /// address such as 127.255.255.255 surveys this machine only.</param>
         public Surveyor(
             int broadcastPort,
-            int responsePort)
+            int responsePort,
+            System.Net.IPAddress broadcastAddress = null)
         {
-            broadcaster = new ClientBroadcast(broadcastPort);
+            broadcaster = new ClientBroadcast(broadcastPort, broadcastAddress);
             listener = new ClientListener(responsePort);
             listener.ClientFound += listener_ClientFound;
             listener.StartRecieveUdpResponses();
         }
         void listener_ClientFound(object sender, ClientFoundEventArg e)
         {
-            // Replies are kept only when their port equals ClientServiceID, which is 0 until it is
+            // Replies are kept only when their ID equals ClientServiceID, which is 0 until it is
             // set.
-            if (e.ClientResponse != null && e.ClientResponse.Port == ClientServiceID)
+            if (e.ClientResponse != null && e.ClientResponse.ID == ClientServiceID)
             {
                 HostInfo host;
                 try
@@ -42,10 +46,13 @@ namespace UDP_Discovery
                 catch {host = default(HostInfo) ;}
                 // A reply HostInfo cannot be built from falls back to the default and is dropped
                 // here.
+                bool added = false;
                 if (host.IpString != null)
                 {
                     // One entry per IP address, so repeated replies to later broadcasts add
-                    // nothing.
+                    // nothing. Replies come in on socket threads, so the check and the
+                    // replacement go together.
+                    lock (_clientsLock)
                     if (!ClientsFound.Any(client => client.IpString == e.ClientResponse.Address.ToString()))
                     {
                         List<HostInfo> refreshedClients = new List<HostInfo>(ClientsFound);
@@ -58,8 +65,10 @@ namespace UDP_Discovery
                         // in order to fire the property change event.
                         //
                         ClientsFound = refreshedClients;
+                        added = true;
                     }
                 }
+                if (added) OnClientFound();
             }
         }
 
@@ -76,7 +85,7 @@ namespace UDP_Discovery
                 this.OnPropertyChanged("ClientServiceID");
                 // Hosts found for the old service number no longer match, so the list starts
                 // empty.
-                ClientsFound = new List<HostInfo>();
+                lock (_clientsLock) ClientsFound = new List<HostInfo>();
             }}
         }
 
