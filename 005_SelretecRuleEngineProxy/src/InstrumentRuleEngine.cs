@@ -1,5 +1,4 @@
 using System;
-using System.Activities;
 using System.Collections.Generic;
 using Selretec.Constants;
 using Selretec.Rest.DTO;
@@ -19,12 +18,6 @@ namespace Selretec.RuleEngineProxy
         private Dictionary<string, object> inputSettingData = new Dictionary<string, object>();
 
         private string FunctionalityName
-        {
-            get;
-            set;
-        }
-
-        private Activity MyActivity
         {
             get;
             set;

@@ -106,10 +106,10 @@ namespace Selretec.BusinessCore
                     Container temp;
                     AllContainer.TryRemove(tenantTierVersion.TenantId, out temp);
                 }
-                container = new Container(new ContainerOptions()
+                container = new Container()
                 {
-                    AllowOverridingRegistrations = true
-                });
+                    Options = { AllowOverridingRegistrations = true }
+                };
                 foreach (var plugin in pluginTypes)
                 {
                     container.Register(plugin.GetInterfaces().First(), plugin, Lifestyle.Transient);

@@ -15,10 +15,10 @@ namespace Selretec.BusinessProxy
         /// <summary>
         /// Container holding the business services; it is filled from the business library on first use.
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions
+        public static readonly Container SelretecContainer = new Container
             {
-                AllowOverridingRegistrations = true
-            });
+                Options = { AllowOverridingRegistrations = true }
+            };
 
         /// <summary>
         ///   GetInstance.

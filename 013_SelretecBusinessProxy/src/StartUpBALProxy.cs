@@ -2,7 +2,6 @@ namespace Selretec.BusinessProxy
 {
     using Selretec.IBusinessServicesContract;
     using Selretec.Rest.DTO;
-    using ServiceLocator = Selretec.BusinessProxy.ServiceLocator;
 
     /// <summary>
     /// StartUp Business Proxy

@@ -13,7 +13,7 @@ namespace Selretec.ColorProxy
         /// Overriding is allowed because loading registers by the last interface of each type, and
         /// several types may share that interface; the later one wins.
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
 
         public static object GetInstance(Type ServiceType)
         {

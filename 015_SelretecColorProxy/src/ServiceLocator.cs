@@ -9,7 +9,7 @@ namespace Selretec.ColorProxy
 {
     public static class ServiceLocator
     {
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
 
         public static object GetInstance(Type serviceType)
         {

@@ -136,12 +136,15 @@ namespace Util_LUT_ImageViewer
         /// <summary>
         /// Reads columns 3 to 5 (zero-based) of each non-comment line as fractions and scales them
         /// to 0..4095. Math.Round rounds halves to even, so 0.5 gives 2047.5, which becomes 2048.
+        /// The rows are taken as a full cube, and a header line of evenly spaced 10-bit grid points
+        /// is put first, so TryParse3DL can read the output back.
         /// </summary>
         public static bool ConvertMS(string filePath, out string file3DL)
         {
             // Stays empty when the method returns false.
             file3DL = "";
             StringBuilder builder = new StringBuilder();
+            int rows = 0;
 
             try
             {
@@ -162,9 +165,12 @@ namespace Util_LUT_ImageViewer
                             int bVal2 = (int)Math.Round(bVal * 4095);
 
                             builder.AppendLine($"{rVal2} {gVal2} {bVal2}");
+                            rows++;
                         }
                     }
 
+                int gridSize = (int)Math.Round(Math.Pow(rows, 1.0 / 3));
+                builder.Insert(0, string.Join(" ", Enumerable.Range(0, gridSize).Select(i => (int)Math.Round(i * 1023.0 / (gridSize - 1)))) + Environment.NewLine);
                 file3DL = builder.ToString();
                 return true;
             }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Selretec.Rest.DTO;
 using Selretec.ISelretecDAL;
 using Selretec.DAL.Utilities;
-using Selretec.Utilities.Logging;
 namespace Selretec.DataAccessCore
 {
     /// <summary>

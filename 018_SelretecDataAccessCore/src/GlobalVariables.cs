@@ -18,6 +18,6 @@ namespace Selretec.DataAccessCore
         /// Taken as a monitor by GetTenantInstance, and also disposed there by a using block after
         /// each tenant container lookup.
         /// </summary>
-        public static readonly VersioningLock VersioningLock = new VersioningLock();
+        internal static readonly VersioningLock VersioningLock = new VersioningLock();
     }
 }

@@ -16,7 +16,7 @@ namespace Selretec.DataAccessCore
         /// Overriding is allowed so that loading the plugin library again replaces earlier
         /// registrations rather than throwing.
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
         /// <summary>
         /// Keyed by tenant id only, so a tenant holds one container at a time whatever version it
         /// runs.
@@ -248,7 +248,7 @@ namespace Selretec.DataAccessCore
                     // so a failed Verify leaves the tenant with none.
                     AllContainer.TryRemove(tenantTierVersion.TenantId, out outValue);
                 }
-                container = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+                container = new Container { Options = { AllowOverridingRegistrations = true } };
 
                 foreach (var pluginType in pluginTypes)
                 {

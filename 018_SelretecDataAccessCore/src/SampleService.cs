@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Selretec.IDAL;
-using Selretec.IDAL.Exceptions;
 using Selretec.Rest.DTO;
 using Selretec.IDataAccessServiceContract;
 using Newtonsoft.Json;

@@ -12,7 +12,7 @@ namespace Selretec.DataAccessCore
 {
     public static class ServiceLocator
     {
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
         public static readonly ConcurrentDictionary<string, Container> AllContainer = new ConcurrentDictionary<string, Container>();
 
         public static object GetTenantInstance(string provider, TenantTierVersion tenantTierVersion, Type serviceType)
@@ -228,7 +228,7 @@ namespace Selretec.DataAccessCore
                     Container outValue;
                     AllContainer.TryRemove(tenantTierVersion.TenantId, out outValue);
                 }
-                container = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+                container = new Container { Options = { AllowOverridingRegistrations = true } };
 
                 foreach (var pluginType in pluginTypes)
             {

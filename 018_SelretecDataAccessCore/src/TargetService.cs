@@ -1,6 +1,5 @@
 using Selretec.DAL.Utilities;
 using Selretec.IDAL;
-using Selretec.IDAL.Exceptions;
 using Selretec.IDataAccessServiceContract;
 using Selretec.Rest.DTO;
 using Newtonsoft.Json;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using SM =  ServiceStack.Common;
 using ServiceStack.OrmLite;
 using System.Transactions;
-using MySql.Data.MySqlClient;
 using Selretec.Rest.DTO;
 namespace Selretec.DataAccessCore
 {
@@ -70,7 +69,7 @@ namespace Selretec.DataAccessCore
             return tenantConfiguration;
         }
     }
-    public sealed class VersioningLock : IDisposable
+    internal sealed class VersioningLock : IDisposable
     {
         public void Dispose()
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Selretec.IDAL;
-using Selretec.IDAL.Exceptions;
 using Selretec.Rest.DTO;
 using Selretec.IDataAccessServiceContract;
 using Newtonsoft.Json;

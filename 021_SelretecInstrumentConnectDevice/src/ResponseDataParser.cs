@@ -304,9 +304,12 @@ namespace Selretec.Instrument.ConnectDevice
                         readIndx = readIndx + 8;
                         break;
                     case "Single":
-                        // Single is read with the double converter but advances only 4 bytes.
-                        outputResponseData = ByteHelper.ByteToDouble(recvDataBuff, readIndx);
+                        outputResponseData = ByteHelper.ByteToFloat(recvDataBuff, readIndx);
                         readIndx = readIndx + 4;
+                        break;
+                    case "SByte":
+                        outputResponseData = unchecked((sbyte)recvDataBuff[readIndx]);
+                        readIndx = readIndx + 1;
                         break;
                 }
                 return outputResponseData;

@@ -17,7 +17,7 @@ namespace Selretec.DataAccessProxy
         /// <summary>
         /// Lock
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
 
         #region Public Method
 
@@ -167,7 +167,7 @@ namespace Selretec.DataAccessProxy
         /// <summary>
         /// Lock
         /// </summary>
-        public static readonly Container SelretecContainer = new Container(new ContainerOptions { AllowOverridingRegistrations = true });
+        public static readonly Container SelretecContainer = new Container { Options = { AllowOverridingRegistrations = true } };
 
         #region Public Method
 

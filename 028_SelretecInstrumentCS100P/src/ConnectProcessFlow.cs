@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Selretec.Constants;
 using Selretec.DataAccessProxy;
-using Selretec.InstrumentControl;
 using Selretec.Rest.DTO;
 using Selretec.Utilities;
 using Newtonsoft.Json;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.Concurrent;
-using Selretec.ContextServices.Service;
 using Selretec.Rest.DTO;
 using Selretec.Utilities;
 using Selretec.Constants;
-using DataAccessProxy.BE;
 
 namespace Selretec.Instrument.CS100P
 {

@@ -127,7 +127,7 @@ namespace Selretec.Instrument.CS100P
                     // The key is the path relative to the folder with ".xml" removed. For example,
                     // "IDMap\CS100P.xml" gives "CS100P" and "IDMap\sub\A.xml" gives "sub\A", so
                     // lookups by instrument name match only top-level files.
-                    var keyName = xmlFiles[i].Replace(idmapDir + "\\", "");
+                    var keyName = xmlFiles[i].Replace(idmapDir + Path.DirectorySeparatorChar, "");
                     keyName = keyName.Replace(".xml", "");
                     IDMapReadDataBaseDict.Add(keyName, newIDMapReadDataBase);
 

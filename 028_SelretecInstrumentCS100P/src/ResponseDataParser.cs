@@ -166,9 +166,13 @@ namespace Selretec.Instrument.CS100P
                     break;
                 case "Single":
                     EnsureAvailable(recvDataBuff, readIndx, 4);
-                    // A Single takes 4 bytes but is read with the Double decoder.
-                    convertSignleData = ByteHelper.ByteToDouble(recvDataBuff, readIndx);
+                    convertSignleData = ByteHelper.ByteToFloat(recvDataBuff, readIndx);
                     readIndx += 4;
+                    break;
+                case "SByte":
+                    EnsureAvailable(recvDataBuff, readIndx, 1);
+                    convertSignleData = unchecked((sbyte)recvDataBuff[readIndx]);
+                    readIndx += 1;
                     break;
                 default:
                     break;

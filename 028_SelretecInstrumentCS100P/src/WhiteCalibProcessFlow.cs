@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.Concurrent;
-using Selretec.ContextServices.Service;
 using Selretec.Rest.DTO;
 using Selretec.Utilities;
 using Selretec.Constants;
-using DataAccessProxy.BE;
 
 namespace Selretec.Instrument.CS100P
 {

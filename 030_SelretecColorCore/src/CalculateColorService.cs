@@ -626,7 +626,7 @@ namespace Selretec.ColorCore
             {
                 // The native library fills targetDataInfo by index, from 0 up to the reported
                 // count.
-                int ret = colorAdapter.GetAvailableItem(i, out targetDataInfo);
+                int ret = colorAdapter.GetAvailableItem(i, ref targetDataInfo);
                 if (ret != 1)
                 {
                     throw new ArgumentException("Get ColorSpaceID is fail.(GetColorSpaceID)");

@@ -73,12 +73,12 @@ namespace Selretec.BusinessWorkflow
 
         // This dictionary defines the colorspace type corresponding to the colorspace.
         private Dictionary<string, string> ColorSpaceGroupDict = new Dictionary<string, string>()
-            { { "0", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC.ToString() },
-              { "1", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_UV.ToString() },
-              { "2", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_TDUV.ToString() },
-              { "3", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_XYZ.ToString() },
-              { "4", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_DWPE.ToString() },
-              { "5", Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_LV.ToString() }
+            { { "0", "XYZ_XYY_YUV_LVDC" },
+              { "1", "XYZ_XYY_YUV_LVDC_UV" },
+              { "2", "XYZ_XYY_YUV_LVDC_TDUV" },
+              { "3", "XYZ_XYY_YUV_LVDC_XYZ" },
+              { "4", "XYZ_XYY_YUV_LVDC_DWPE" },
+              { "5", "XYZ_XYY_YUV_LVDC_LV" }
             };
 
         // This dictionary defines ColorSpace Parts name for each colorspace.
@@ -1254,7 +1254,7 @@ namespace Selretec.BusinessWorkflow
             // For the Lv-only colour space only the Y slot ([1]) is used, so OnePointCalibration
             // receives a single value and returns a single gain. Every other colour space sends
             // all three of X, Y and Z.
-            if ((int)inputSettings["ColorSpace"] == (int)Dradevio.ColorMode.XYZ_XYY_YUV_LVDC_LV)
+            if ((int)inputSettings["ColorSpace"] == (int)Dradevio.ColorMode.Lv)
             {
                 // Y (Lv)
                 measurementValue.Add(whiteMeasurementDataLst[1]);
@@ -1438,7 +1438,7 @@ namespace Selretec.BusinessWorkflow
             DenseMatrix m2 = new DenseMatrix(3, 3, correctValue.ToArray());
             var dm = m2 * mm;
             // The coefficients are returned row by row (row 0 first), nine values in all.
-            colorValueCalibCoef.AddRange(dm.ToRowWiseArray());
+            colorValueCalibCoef.AddRange(dm.ToRowMajorArray());
 
             return 0;
         }
@@ -1492,9 +1492,9 @@ namespace Selretec.BusinessWorkflow
             DenseMatrix ref_mat1 = new DenseMatrix(3, 1, measurementValue1.ToArray());
             DenseMatrix ref_mat2 = new DenseMatrix(3, 3, colorValueCalibCoef1.ToArray());
 
-            var ref_mat4 = new DenseMatrix(3, 3, (ref_mat2).ToRowWiseArray());
+            var ref_mat4 = new DenseMatrix(3, 3, (ref_mat2).ToRowMajorArray());
             ref_mat1 = ref_mat4 * ref_mat1;
-            var ref_mat3 = (ref_mat1).ToColumnWiseArray().ToList<double>();
+            var ref_mat3 = (ref_mat1).ToColumnMajorArray().ToList<double>();
 
             // The RGB-corrected white is compared with the master white channel by channel, so the
             // three one-point gains say how far the RGB correction still misses on white.
@@ -1516,8 +1516,8 @@ namespace Selretec.BusinessWorkflow
                               });
 
             DenseMatrix mat6;
-            mat6 = mat5 * new DenseMatrix(3, 3, (ref_mat2).ToRowWiseArray());
-            colorValueCalibCoef.AddRange((mat6).ToRowWiseArray());
+            mat6 = mat5 * new DenseMatrix(3, 3, (ref_mat2).ToRowMajorArray());
+            colorValueCalibCoef.AddRange((mat6).ToRowMajorArray());
 
             return 0;
         }

@@ -8,7 +8,6 @@ using Selretec.InstrumentProxy;
 using ServiceStack;
 using Selretec.RuleEngineProxy;
 using Selretec.Constants;
-using Platform.VirtualFileSystem;
 
 namespace Selretec.BusinessWorkflow
 {

@@ -59,10 +59,13 @@ namespace Util_UploadEndpoint
                     Trace.Listeners.Clear();
                     Trace.Listeners.Add(new TextWriterTraceListener(Console.Out));
                 }
+                // The options win over the fixed settings.
+                string uri = o.Uri ?? Config.Uri;
+                string certFile = o.CertFile ?? Config.CertFile;
                 X509Certificate2 cert = null;
-                if (Config.CertFile != null)
+                if (certFile != null)
                 {
-                    cert = GetCertFromFile(Config.CertFile, Config.Password);
+                    cert = GetCertFromFile(certFile, o.Password ?? Config.Password);
                 }
                 
                 if (o.BinaryFile != null)
@@ -79,7 +82,7 @@ namespace Util_UploadEndpoint
                         return;
                     }
 
-                    if(!SendBinary(o.BinaryFile, o.EventName, cert))
+                    if(!SendBinary(uri, o.BinaryFile, o.EventName, cert))
                     {
                         Console.WriteLine("Failed to upload file: " + o.BinaryFile);
                     }
@@ -122,7 +125,7 @@ namespace Util_UploadEndpoint
                     }    
                     if(delayUntilSecs == 0 || delayUntilSecs < currentTimestamp)
                     {
-                        if (!SendJsonString(Config.Uri, cert, contents))
+                        if (!SendJsonString(uri, cert, contents))
                         {
                             CacheJsonFile(o.InputFile, ourType, contents);
                             return;
@@ -139,7 +142,7 @@ namespace Util_UploadEndpoint
                             {
                                 Console.WriteLine("Uploading file: " + s);
                                 string sContents = File.ReadAllText(s);
-                                if (SendJsonString(Config.Uri, cert, sContents))
+                                if (SendJsonString(uri, cert, sContents))
                                 {
                                     File.Delete(s);
                                 }
@@ -166,7 +169,7 @@ namespace Util_UploadEndpoint
             }
         }
 
-        private static bool SendBinary(string binaryFile,string eventName, X509Certificate2 cert)
+        private static bool SendBinary(string uri, string binaryFile,string eventName, X509Certificate2 cert)
         {
             int timestamp = (int)(DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1))).TotalSeconds;
             var encodedBytes = Convert.ToBase64String(File.ReadAllBytes(binaryFile));
@@ -185,7 +188,7 @@ namespace Util_UploadEndpoint
 
             string contents = JsonConvert.SerializeObject(obj);
 
-            if (!SendJsonString(Config.Uri, cert, contents))
+            if (!SendJsonString(uri, cert, contents))
             {
                 Console.WriteLine("Failed to send");
                 return false;
@@ -227,8 +230,8 @@ namespace Util_UploadEndpoint
 
         private static X509Certificate2 GetCertFromFile(string certPath, string certPassword)
         {
-            X509Certificate2 certificate = new X509Certificate2();
-            certificate.Import(certPath, certPassword, X509KeyStorageFlags.PersistKeySet);
+            // Mono's X509Certificate2 is immutable, so Import throws there; the constructor loads the same.
+            X509Certificate2 certificate = new X509Certificate2(certPath, certPassword, X509KeyStorageFlags.PersistKeySet);
             return certificate;
         }
 
@@ -296,7 +299,7 @@ namespace Util_UploadEndpoint
                 );
                 wcertificateClient.Headers.Add("Content-Type", "application/json");
                
-                byte[] rawResult = wcertificateClient.UploadData(uri, System.Text.Encoding.ASCII.GetBytes(json));
+                byte[] rawResult = wcertificateClient.UploadData(uri, System.Text.Encoding.UTF8.GetBytes(json));
 
                 var resultString = System.Text.Encoding.ASCII.GetString(rawResult);
                 dynamic result = JsonConvert.DeserializeObject(resultString);

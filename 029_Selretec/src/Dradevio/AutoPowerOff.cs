@@ -14,6 +14,10 @@ namespace Dradevio
         /// <summary>
         /// Enable
         /// </summary>
-        On = 0x01
+        On = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        ON = On,
+        OFF = Off,
     }
 }

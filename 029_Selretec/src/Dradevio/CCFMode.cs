@@ -14,6 +14,10 @@ namespace Dradevio
         /// <summary>
         /// Enable
         /// </summary>
-        ON = 0x01
+        ON = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        Custom = ON,
+        None = OFF,
     }
 }

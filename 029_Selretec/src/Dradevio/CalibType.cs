@@ -7,6 +7,11 @@ namespace Dradevio
     {
         OnePoint = 0,
         RGB = 1,
-        WRGB = 2
+        WRGB = 2,
+
+        // Other names the SDK's callers use for the same values.
+        Light = OnePoint,
+        LUV = OnePoint,
+        Sensor = RGB,
     }
 }

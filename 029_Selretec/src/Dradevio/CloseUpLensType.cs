@@ -31,5 +31,12 @@ namespace Dradevio
         /// </summary>
         No110 = 0x04,
 
+        // Other names the SDK's callers use for the same values.
+        Off = Standard,
+        LARGE = Standard,
+        MEDIUM = No153,
+        SMALL = No135,
+        X20 = No122,
+        X40 = No110,
     }
 }

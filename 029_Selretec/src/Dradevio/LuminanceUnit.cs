@@ -15,6 +15,10 @@ namespace Dradevio
         /// FL: foot lambert
         /// fL: footlambert
         /// </summary>
-        other = 0x01
+        Fl = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        Cdm2 = cdm2,
+        fL = Fl,
     }
 }

@@ -13,6 +13,10 @@ namespace Dradevio
         /// <summary>
         /// Measuring
         /// </summary>
-        Measuring = 0x01
+        Measuring = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        READY = Idling,
+        MEASURING = Measuring,
     }
 }

@@ -6,6 +6,10 @@ namespace Dradevio
     public enum MeasTimeMode : int
     {
         Auto = 0x00,
-        Manual = 0x01
+        Manual = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        AutoMeasurementTime = Auto,
+        ManualMeasurementTime = Manual,
     }
 }

@@ -7,6 +7,11 @@ namespace Dradevio
     {
         OFF = 0,
         Peak = 1,
-        Valley = 2
+        Valley = 2,
+
+        // Other names the SDK's callers use for the same values.
+        AVERAGE = OFF,
+        PEAK = Peak,
+        VALLEY = Valley,
     }
 }

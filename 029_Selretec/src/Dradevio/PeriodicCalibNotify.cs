@@ -8,6 +8,10 @@ namespace Dradevio
     {
         On = 0,
 
-        Off = 1
+        Off = 1,
+
+        // Other names the SDK's callers use for the same values.
+        ENABLE = On,
+        DISABLE = Off,
     }
 }

@@ -13,6 +13,12 @@ namespace Dradevio
         /// <summary>
         /// Sync
         /// </summary>
-        Sync = 0x01
+        Sync = 0x01,
+
+        // Other names the SDK's callers use for the same values.
+        Non_Synchronous = Async,
+        Fixed = Sync,
+        INTERNAL = Sync,
+        EXTERNAL = 0x02,
     }
 }

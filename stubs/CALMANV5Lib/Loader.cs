@@ -1,0 +1,54 @@
+// Stand-in for the Loader coclass of the CALMANV5Lib COM server (the maker's licence loader).
+// It is the licence check, so it always refuses: LoadV4 never succeeds, no licence is ever
+// added or reported, and every other call answers as a loader that holds no loaded licence.
+namespace CALMANV5Lib
+{
+    public class Loader
+    {
+        /// <summary>Error code returned by LoadV4: no licence could be loaded.</summary>
+        public const int ErrorNotLicensed = -1;
+
+        private uint runtime;
+        private int logLevel;
+
+        public void SetRuntime(uint secondsSince2000) { runtime = secondsSince2000; }
+
+        public int LoadV4(string path, string user) { return ErrorNotLicensed; }
+
+        public uint get_StartCounter(out string timestamp) { timestamp = ""; return 0; }
+        public uint get_EndCounter(out string timestamp) { timestamp = ""; return 0; }
+        public uint get_ReportCounter(out string timestamp) { timestamp = ""; return 0; }
+        public void StartCounterInc() { }
+        public void EndCounterInc() { }
+        public void ReportCounterInc() { }
+
+        public int EncryptCryptoObject(string pass, string signature, string key, out uint length) { length = 0; return 0; }
+        public int DecryptCryptoObject(string pass, string signature, string key, out uint length) { length = 0; return 0; }
+        public int SetCryptoObject(string mapName, uint length) { return 0; }
+        public int GetCryptoObject(string mapName, uint length) { return 0; }
+
+        public string ReadFeatures(string catFilePath) { return ""; }
+
+        public int LicenseAdd(string license, string serialNumber) { return 0; }
+        public string get_LicenseEnum(string serialNumber) { return ""; }
+        public string get_LicenseInformation(string serialNumber) { return ""; }
+        public string get_LicenseLicenses(string serialNumber) { return ""; }
+        public void LicenseErase(string serialNumber) { }
+        public string LicenseDevices { get { return ""; } }
+        public string ClientLicenses { get { return ""; } }
+
+        public int LogLevel { get { return logLevel; } }
+        public int SetLogLevel(int level) { return 0; }
+        public void WriteLog(string device, string message) { }
+        public void WriteLogError(string device, string message) { }
+        public void SetLogPath(string path) { }
+
+        public string Version { get { return "0.0.0.0"; } }
+        public string SerialPortsEx { get { return ""; } }
+        public int SerialPorts { get { return 0; } }
+    }
+
+    public class LoaderClass : Loader
+    {
+    }
+}

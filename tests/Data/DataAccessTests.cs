@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using Selretec.DataAccessProxy;
+using Selretec.Rest.DTO;
+using Selretec.Utilities;
+using ServiceStack.Common;
+using Xunit;
+
+namespace Tests.Data
+{
+    public class DataAccessTests
+    {
+        [Fact]
+        public void CalibrationProxyReachesDummyStoreThroughPluginsLoadedFromBin()
+        {
+            var tenantId = ConfigurationHelper.GetTenantId();
+            var connectId = Guid.NewGuid().ToString();
+            var user = new UserIdentity { TenantId = tenantId, UserId = ConfigurationHelper.GetUserId() };
+            var inserted = CalibrationDALProxy.Insert(new Calibration { TenantId = tenantId, UserId = user.UserId, ConnectId = connectId, CalibrationType = "WHITE", CalibrationStatus = "COMPLETED" }, user);
+
+            var found = CalibrationDALProxy.Get(new Calibration { TenantId = tenantId, ConnectId = connectId }, user);
+
+            var row = Assert.Single(found);
+            Assert.False(string.IsNullOrEmpty(inserted.CalibrationId));
+            Assert.Equal(inserted.CalibrationId, row.CalibrationId);
+            Assert.Equal("COMPLETED", row.CalibrationStatus);
+            Assert.NotNull(row.CreatedDate);
+            Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "Selretec.DummyDAL");
+        }
+
+        [Fact]
+        public void TranslateToCopiesSameNamedPropertiesOnly()
+        {
+            var history = new UserInstrumentStatusHistory { UserInstrumentStatusId = "s1", TenantId = "t1", StatusValue = "{\"a\":1}", OperationId = 2, CreatedDate = new DateTime(2020, 1, 2) };
+
+            var status = history.TranslateTo<UserInstrumentStatus>();
+
+            Assert.Equal("s1", status.UserInstrumentStatusId);
+            Assert.Equal("t1", status.TenantId);
+            Assert.Equal("{\"a\":1}", status.StatusValue);
+            Assert.Equal(new DateTime(2020, 1, 2), status.CreatedDate);
+            Assert.Null(status.InstrumentStatus);
+            Assert.Null(status.UserId);
+        }
+    }
+}
