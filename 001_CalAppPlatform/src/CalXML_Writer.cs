@@ -182,8 +182,6 @@ namespace CalAppPlatform
             if (xmlFile == null) { throw new ArgumentNullException("xmlFile"); }
             if (xmlSerializableObject == null) { throw new ArgumentException("xmlSerializableObject"); }
 
-            // Stays false when doEncryption is false, so an unencrypted write returns false even
-            // after the file is written.
             bool writeResult = false;
 
             try {
@@ -218,6 +216,7 @@ namespace CalAppPlatform
                             // Unencrypted output is the escaped text written straight to the
                             // destination, with no signature header.
                             ProcesssRawXml(rawXML_Path, xmlFile.FullName, xmlFile.Directory);
+                            writeResult = true;
                         }
                     }
                 } catch (Exception ex) {

@@ -234,15 +234,15 @@ namespace CalAppPlatform
         }
 
         /// <summary>
-        /// Name and Enabled are private, so XmlSerializer neither reads nor writes them.
+        /// One post-processing step, read from the PPStep attributes.
         /// </summary>
         public class PPStep
         {
             [XmlAttribute]
-            string Name;
+            public string Name;
 
             [XmlAttribute]
-            bool Enabled;
+            public bool Enabled;
         }
     }
 

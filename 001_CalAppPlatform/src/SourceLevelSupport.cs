@@ -109,7 +109,8 @@ namespace CalAppPlatform
         {
             SourceLevelSupport newSupport = new SourceLevelSupport()
             {
-                MaskAsString = this.MaskAsString
+                MaskAsString = this.MaskAsString,
+                BitDepth = this.BitDepth
             };
             return newSupport;
         }
@@ -136,14 +137,13 @@ namespace CalAppPlatform
         }
 
         /// <summary>
-        /// BitArray does not override GetHashCode, so equal masks in separate objects usually hash
-        /// differently, while == and Equals compare content.
+        /// Hashes the mask content, which == and Equals compare.
         /// </summary>
         public override int GetHashCode()
         {
             if (currentMask != null)
             {
-                return currentMask.GetHashCode();
+                return MaskAsString.GetHashCode();
             }
             else
             {

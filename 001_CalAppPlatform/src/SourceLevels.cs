@@ -128,12 +128,14 @@ namespace CalAppPlatform
 
         /// <summary>
         /// Masks are rebuilt through MaskAsString, so the copy shares no BitArray with this object.
-        /// Saturation entries are shared references in a new array. Bits, BitDepth and IsCommandRGB
-        /// are not copied and stay at their defaults.
+        /// Saturation entries are shared references in a new array.
         /// </summary>
         public SourceLevels Copy()
         {
             SourceLevels returnCopy = new SourceLevels();
+            returnCopy.Bits = this.Bits;
+            returnCopy.BitDepth = this.BitDepth;
+            returnCopy.IsCommandRGB = this.IsCommandRGB;
             returnCopy.WhiteWindowLevels = this.WhiteWindowLevels.Copy();
             returnCopy.WhiteFieldLevels = this.WhiteFieldLevels.Copy();
             returnCopy.ColorWindowLevels = this.ColorWindowLevels.Copy();
@@ -229,16 +231,16 @@ namespace CalAppPlatform
         }
 
         /// <summary>
-        /// Built only from the masks, so objects that differ only in range or saturations can share
-        /// a hash; they still compare unequal.
+        /// Built only from the mask contents, so objects that differ only in range or saturations
+        /// can share a hash; they still compare unequal.
         /// </summary>
         public override int GetHashCode()
         {
             return (
-                WhiteWindowLevels.PatternMask.GetHashCode() ^
-                WhiteFieldLevels.PatternMask.GetHashCode() ^
-                ColorWindowLevels.PatternMask.GetHashCode() ^
-                ColorFieldLevels.PatternMask.GetHashCode()
+                WhiteWindowLevels.MaskAsString.GetHashCode() ^
+                WhiteFieldLevels.MaskAsString.GetHashCode() ^
+                ColorWindowLevels.MaskAsString.GetHashCode() ^
+                ColorFieldLevels.MaskAsString.GetHashCode()
                 );
         }
     }

@@ -17,14 +17,13 @@ namespace CalAppPlatform
         /// </summary>
         public static void SetupRampWithAnchors(List<double> originalIndexes, List<double> origRedVals, List<double> origGreenVals, List<double> origBlueVals, bool isRedRamp, bool isGreenRamp, bool isBlueRamp, double minIndex, double minValue, out IInterpolation redValSpline, out IInterpolation greenValSpline, out IInterpolation blueValSpline)
         {
-            bool foldOverOnLimits = true;
             List<double> rkeys, gkeys, bkeys;
             List<double> rvals = new List<double>(origRedVals), gvals = new List<double>(origGreenVals), bvals = new List<double>(origBlueVals);
             List<double> indexes = new List<double>(originalIndexes);
             
             // Low anchors are added before the high ones; both add the same count to indexes and
             // every value list, keeping them aligned.
-            SetLowAnchorsOld(indexes, rvals, isRedRamp, gvals, isGreenRamp, bvals, isBlueRamp, foldOverOnLimits, false);
+            SetLowAnchorsOld(indexes, rvals, isRedRamp, gvals, isGreenRamp, bvals, isBlueRamp, is8Bit: true, isBlackRooted: false);
             SetHighAnchorsOld(indexes, rvals, gvals, bvals, minIndex, minValue, isRedRamp, isGreenRamp, isBlueRamp);
             // All three channels share one index list; it must not be changed after the splines
             // are built.

@@ -68,8 +68,7 @@ namespace CalAppPlatform
         }
         public override string ToString()
         {
-            // The closing quote after the value is missing from the output.
-            return string.Format("'{0}' = '{1}", this.Key, this.Value);
+            return string.Format("'{0}' = '{1}'", this.Key, this.Value);
         }
     }
 

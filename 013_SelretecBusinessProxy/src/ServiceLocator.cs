@@ -84,7 +84,7 @@ namespace Selretec.BusinessProxy
             }
 
             // Fails here, not on first use, if any registered type cannot be built.
-            SelretecContainer.Verify();
+            SelretecContainer.Verify(VerificationOption.VerifyOnly);
         }
 
         private static string GetDllPath()

@@ -1,0 +1,45 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Tests.Device
+{
+    /// <summary>
+    /// Runs the instrument stand-in (stubs/InstrumentStandIn) on a port in the working folder, where
+    /// SerialPort and the System.Management stand-in look for ports, and removes it afterwards.
+    /// The serial tests run alone so that no other test sees the port.
+    /// </summary>
+    [CollectionDefinition("Serial port", DisableParallelization = true)]
+    public class SerialPortCollection
+    {
+    }
+
+    internal sealed class InstrumentStandIn : IDisposable
+    {
+        private readonly Process process;
+        private readonly string link;
+
+        public InstrumentStandIn(string product, string port, uint serial)
+        {
+            link = Path.Combine(Directory.GetCurrentDirectory(), port);
+            var start = new ProcessStartInfo("mono", string.Format("\"{0}\" {1} {2} \"{3}\" {4}",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstrumentStandIn.exe"), product, port, Directory.GetCurrentDirectory(), serial))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            process = Process.Start(start);
+            // The stand-in prints one line once the port is linked.
+            process.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+            process.WaitForExit();
+            File.Delete(link);
+            File.Delete(link + ".name");
+        }
+    }
+}
