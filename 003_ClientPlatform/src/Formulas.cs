@@ -209,25 +209,23 @@ namespace ClientPlatform
 
             // The mean hue wraps through 360 when the two hues lie more than 180 degrees apart, so
             // 350 and 10 average to 0/360 rather than 180.
-            var Hb = ((Hi - Hti) > 180 ? ((Hi + Hti + 360) / 2) : ((Hi + Hti) / 2));
+            var Hb = (Math.Abs(Hi - Hti) > 180 ? ((Hi + Hti < 360 ? Hi + Hti + 360 : Hi + Hti - 360) / 2) : ((Hi + Hti) / 2));
             Hb = (!double.IsNaN(Hb) ? Hb : 0);
 
-            // T is the hue weighting term. Math.Cos works in radians, but Hb is in degrees and
-            // each cosine result is multiplied by DEGREES.
-            var T = 1 - ((0.17 * (Math.Cos(Hb - 30) * DEGREES)) + (0.24 * (Math.Cos(2 * Hb) * DEGREES)) + (0.32 * (Math.Cos(3 * Hb + 6) * DEGREES)) - (0.2 * (Math.Cos(4 * Hb - 63) * DEGREES)));
+            // T is the hue weighting term; Hb is in degrees, so each angle is turned to radians.
+            var T = 1 - (0.17 * Math.Cos((Hb - 30) / DEGREES)) + (0.24 * Math.Cos(2 * Hb / DEGREES)) + (0.32 * Math.Cos((3 * Hb + 6) / DEGREES)) - (0.2 * Math.Cos((4 * Hb - 63) / DEGREES));
             T = (!double.IsNaN(T) ? T : 0);
 
             // Hue difference is folded into -180..180 so that crossing 0 degrees doesn't read as a
             // near-full-turn difference.
-            var Hd = ((Hti - Hi) <= 180) ? (Hti - Hi) : ((Hti <= Hi) ? ((Hti - Hi) + 360) : ((Hti - Hi) - 360));
+            var Hd = (Math.Abs(Hti - Hi) <= 180) ? (Hti - Hi) : ((Hti <= Hi) ? ((Hti - Hi) + 360) : ((Hti - Hi) - 360));
             Hd = (!double.IsNaN(Hd) ? Hd : 0);
 
             var Ld = Lt - Lr;
             var CD = Cti - Ci;
 
-            // The rotated hue difference is 2·sqrt(C1·C2)·sin(Hd/2). Hd is in degrees here and is
-            // passed straight to Math.Sin.
-            var HD = 2 * Math.Sqrt(Ci * Cti) * (Math.Sin(Hd / 2) * DEGREES);
+            // The rotated hue difference is 2·sqrt(C1·C2)·sin(Hd/2), with Hd in degrees.
+            var HD = 2 * Math.Sqrt(Ci * Cti) * Math.Sin(Hd / 2 / DEGREES);
             HD = (!double.IsNaN(HD) ? HD : 0);
 
             var KL = 1;
@@ -242,7 +240,7 @@ namespace ClientPlatform
 
             var RT = (30 * Math.Exp(-Math.Pow(((Hb - 275) / 25), 2)));
             var RC = Math.Sqrt((Math.Pow(Cb, 7) / (Math.Pow(Cb, 7) + Math.Pow(25, 7))));
-            var RX = (-2 * RC * (Math.Sin(2 * RT) * DEGREES));
+            var RX = (-2 * RC * Math.Sin(2 * RT / DEGREES));
 
             var dE1 = Math.Pow(Ld / (KL * SL), 2);
             var dE2 = Math.Pow(CD / (KC * SC), 2);
@@ -667,7 +665,8 @@ namespace ClientPlatform
 
         /// <summary>
         /// Compares two XYZ readings after normalising both to the second reading's Y, against the
-        /// white given as xt, yt, Yt. dE76 and dEuv use L*u*v* values; dE94 and dE2000 use L*a*b*.
+        /// white given as xt, yt, Yt. dE76 uses L*u*v* values, dEuv and dEuvDiff u'v'; dE94 and
+        /// dE2000 use L*a*b*.
         /// </summary>
         public static double dExyY(DeltaEFormula method, double X1, double Y1, double Z1, double X2, double Y2, double Z2, double xt, double yt, double Yt)
         {
@@ -719,6 +718,13 @@ namespace ClientPlatform
             double Ht;
             LabCH(X2_n, Y2_n, Z2_n, XT, Yt, ZT, out Lt, out At, out Bt, out Ct, out Ht);
 
+            // DeltaEuv and DeltaEuvDiff take u'v' chromaticity, not the u*v* above.
+            double x1, y1, x2, y2, zD, LD, actual_up, actual_vp, target_up, target_vp;
+            xyz(X1_n, Y1, Z1_n, out x1, out y1, out zD);
+            xyz(X2_n, Y2_n, Z2_n, out x2, out y2, out zD);
+            Luv(x1, y1, out LD, out actual_up, out actual_vp);
+            Luv(x2, y2, out LD, out target_up, out target_vp);
+
             switch (method)
             {
                 case DeltaEFormula.dE76:
@@ -735,11 +741,11 @@ namespace ClientPlatform
                     }
                 case DeltaEFormula.dEuv:
                     {
-                        return DeltaEuv(actual_u, actual_v, target_u, target_v);
+                        return DeltaEuv(actual_up, actual_vp, target_up, target_vp);
                     }
                 case DeltaEFormula.dEuvDiff:
                     {
-                        return DeltaEuvDiff(actual_u, actual_v, target_u, target_v);
+                        return DeltaEuvDiff(actual_up, actual_vp, target_up, target_vp);
                     }
                 // Any formula not listed scores 0.
                 default:
@@ -1042,11 +1048,10 @@ namespace ClientPlatform
 
         public static bool RGBtosRGB(double r, double g, double b, out double Rn, out double Gn, out double Bn)
         {
-            // Each channel is rounded to a whole number, so inputs are expected on a code scale
-            // rather than 0..1.
-            var Rt = (r > 0.0031308 ? 1.05 * r * (1.0d / 2.4d) - 0.055 : 12.92 * r);
-            var Gt = (g > 0.0031308 ? 1.05 * g * (1.0d / 2.4d) - 0.055 : 12.92 * g);
-            var Bt = (b > 0.0031308 ? 1.05 * b * (1.0d / 2.4d) - 0.055 : 12.92 * b);
+            // sRGB encoding; each channel is then rounded to a whole number.
+            var Rt = (r > 0.0031308 ? 1.055 * Math.Pow(r, 1.0d / 2.4d) - 0.055 : 12.92 * r);
+            var Gt = (g > 0.0031308 ? 1.055 * Math.Pow(g, 1.0d / 2.4d) - 0.055 : 12.92 * g);
+            var Bt = (b > 0.0031308 ? 1.055 * Math.Pow(b, 1.0d / 2.4d) - 0.055 : 12.92 * b);
 
             Rn = Math.Truncate(Rt);
             var remainder = Rt - Rn;

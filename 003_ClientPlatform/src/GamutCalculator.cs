@@ -76,8 +76,8 @@ namespace ClientPlatform
 			var eq1_Z_Factor = TargetGamut.Blue.x / TargetGamut.Blue.y;
 
 			//equation 2
-			var eq2_Sum = 1D;
-			// Equation 2 requires the three luminances to add up to 1, whatever White.Yn is.
+			var eq2_Sum = W_xyz.Y;
+			// Equation 2 requires the three luminances to add up to White.Yn.
 			var eq2_X_Factor = 1D;
 			var eq2_Y_Factor = 1D;
 			var eq2_Z_Factor = 1D;

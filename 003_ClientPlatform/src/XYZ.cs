@@ -109,17 +109,13 @@ namespace ClientPlatform
 		}
 
 		/// <summary>
-		/// Adds the sample's chromaticity and its Y to the stored x, y and Y, then rebuilds X and Z
-		/// from those sums.
+		/// Adds the sample's X, Y and Z to the stored ones; chromaticity follows from the sums.
 		/// </summary>
 		public bool AddXYZ(double fX, double fY, double fZ)
 		{
-			double fx, fy, fz;
-			Formulas.xyz(fX, fY, fZ, out fx, out fy, out fz);
-			_x = _x + fx;
-			_y = _y + fy;
+			_X = _X + fX;
 			_Y = _Y + fY;
-			Formulas.XZ(this._x, this._y, this._Y, out this._X, out this._Z);
+			_Z = _Z + fZ;
 			Calculate();
 			return true;
 		}

@@ -94,7 +94,7 @@ namespace Selretec.DummyDAL
             if (!string.IsNullOrEmpty(calibration.TenantId))
                 query = query.Where(lst => lst.TenantId == calibration.TenantId);
 
-            // Only the first match is updated, and no incoming field values are copied onto it.
+            // Only the first match is updated; the incoming values replace it, keeping its id and CreatedDate.
             var updateCalibration = query.FirstOrDefault();
 
 			if(updateCalibration != null)
@@ -102,6 +102,9 @@ namespace Selretec.DummyDAL
                 // Removing and re-adding moves the record to the end of the list, which changes
                 // which match Get or FirstOrDefault sees first.
                 lstCalibration.Remove(updateCalibration);
+                calibration.CalibrationId = updateCalibration.CalibrationId;
+                calibration.CreatedDate = updateCalibration.CreatedDate;
+                updateCalibration = calibration;
                 updateCalibration.UpdatedDate = CommonHelper.GetCurrentUtcDateTime();
                 lstCalibration.Add(updateCalibration);
             }           
@@ -139,8 +142,7 @@ namespace Selretec.DummyDAL
         }
 
       /// <summary>
-      /// Returns the first match in list order, not the one with the newest date. Because Update
-      /// moves a record to the end, this order is not creation order.
+      /// Returns the match with the newest CalibrationDate.
       /// </summary>
       public LastCalibration GetLastCalibrationDate(Calibration calibration)
         {
@@ -164,7 +166,7 @@ namespace Selretec.DummyDAL
             if (!string.IsNullOrEmpty(calibration.CalibrationStatus))
                 query = query.Where(lst => lst.CalibrationStatus == calibration.CalibrationStatus);
 
-            var updateCalibration = query.FirstOrDefault();
+            var updateCalibration = query.OrderByDescending(lst => lst.CalibrationDate).FirstOrDefault();
 
             if (updateCalibration != null)
             {

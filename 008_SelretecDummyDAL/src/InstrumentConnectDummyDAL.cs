@@ -66,8 +66,8 @@ namespace Selretec.DummyDAL
         }
 
         /// <summary>
-        /// Matches like Get and takes the first hit only. The stored record keeps its old fields;
-        /// only UpdatedDate changes, and the input's other values are not copied.
+        /// Matches like Get and takes the first hit only; the input replaces it, keeping its id
+        /// and CreatedDate.
         /// </summary>
         public InstrumentConnect Update(InstrumentConnect instrumentConnect)
         {
@@ -89,7 +89,9 @@ namespace Selretec.DummyDAL
                 // Removing and re-adding moves the record to the end of the list, so the order
                 // seen by Get changes after each update.
                 lstInstrumentConnect.Remove(instaDB);
-
+                instrumentConnect.InstrumentConnectId = instaDB.InstrumentConnectId;
+                instrumentConnect.CreatedDate = instaDB.CreatedDate;
+                instaDB = instrumentConnect;
                 instaDB.UpdatedDate = CommonHelper.GetCurrentUtcDateTime();
 
                 lstInstrumentConnect.Add(instaDB);

@@ -68,8 +68,8 @@ namespace Selretec.DummyDAL
         }
 
         /// <summary>
-        /// Matches like Get, but only the first match is touched, and only its UpdatedDate changes;
-        /// other fields of the argument are not copied onto it.
+        /// Matches like Get, but only the first match is touched: the argument replaces it,
+        /// keeping its id and CreatedDate.
         /// </summary>
         public MeasurementModeMetaData Update(MeasurementModeMetaData measurementModeMetaData)
         {
@@ -94,7 +94,9 @@ namespace Selretec.DummyDAL
             {
                 // Remove then Add moves the record to the end of the list.
                 lstMeasurementModeMetaData.Remove(objMeasurementMode);
-
+                measurementModeMetaData.MeasurementModeMetaDataId = objMeasurementMode.MeasurementModeMetaDataId;
+                measurementModeMetaData.CreatedDate = objMeasurementMode.CreatedDate;
+                objMeasurementMode = measurementModeMetaData;
                 objMeasurementMode.UpdatedDate = Selretec.DAL.Utilities.CommonHelper.GetCurrentUtcDateTime();
                 lstMeasurementModeMetaData.Add(objMeasurementMode);
             }

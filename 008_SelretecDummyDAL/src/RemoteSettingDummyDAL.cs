@@ -65,8 +65,8 @@ namespace Selretec.DummyDAL
         }
 
         /// <summary>
-        /// Only the first match is updated, and only its UpdatedDate; fields of the argument are
-        /// not copied to it. Returns null when nothing matches.
+        /// Only the first match is updated: the argument replaces it, keeping its id and
+        /// CreatedDate. Returns null when nothing matches.
         /// </summary>
         public RemoteSetting Update(RemoteSetting remoteSetting)
         {
@@ -91,6 +91,9 @@ namespace Selretec.DummyDAL
             {
                 // Remove then Add puts the updated record at the end of the list.
                 lstRemoteSetting.Remove(objRemoteSetting);
+                remoteSetting.RemoteSettingId = objRemoteSetting.RemoteSettingId;
+                remoteSetting.CreatedDate = objRemoteSetting.CreatedDate;
+                objRemoteSetting = remoteSetting;
                 objRemoteSetting.UpdatedDate = Selretec.DAL.Utilities.CommonHelper.GetCurrentUtcDateTime();
                 lstRemoteSetting.Add(objRemoteSetting);
             }

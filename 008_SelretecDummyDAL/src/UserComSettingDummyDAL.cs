@@ -94,8 +94,11 @@ namespace Selretec.DummyDAL
 			if(updateComSetting != null)
             {
                 // The stored object is removed and added back, which moves it to the end of the
-                // list. None of the incoming values are copied across; only UpdatedDate changes.
+                // list. The incoming values replace it, keeping its id and CreatedDate.
                 lstComSetting.Remove(updateComSetting);
+                userComSetting.UserComSettingId = updateComSetting.UserComSettingId;
+                userComSetting.CreatedDate = updateComSetting.CreatedDate;
+                updateComSetting = userComSetting;
                 updateComSetting.UpdatedDate = CommonHelper.GetCurrentUtcDateTime();
                 lstComSetting.Add(updateComSetting);
             }

@@ -64,8 +64,8 @@ namespace Selretec.DummyDAL
         }
 
         /// <summary>
-        /// Filters on four fields, ConnectId included, and changes only UpdatedDate on the first
-        /// match; other input values are not copied over. Returns null when nothing matches.
+        /// Filters on four fields, ConnectId included; the input replaces the first match, keeping
+        /// its id and CreatedDate. Returns null when nothing matches.
         /// </summary>
         public UserInstrumentStatus Update(UserInstrumentStatus userInstrumentStatus)
         {
@@ -88,7 +88,9 @@ namespace Selretec.DummyDAL
                 // Remove then Add moves the record to the end of the list, changing the order
                 // later reads see.
                 lstUserInstrumentStatus.Remove(userInstDB);
-
+                userInstrumentStatus.UserInstrumentStatusId = userInstDB.UserInstrumentStatusId;
+                userInstrumentStatus.CreatedDate = userInstDB.CreatedDate;
+                userInstDB = userInstrumentStatus;
                 userInstDB.UpdatedDate = CommonHelper.GetCurrentUtcDateTime();
                 lstUserInstrumentStatus.Add(userInstDB);
             }

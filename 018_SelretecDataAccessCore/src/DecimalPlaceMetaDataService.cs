@@ -48,11 +48,10 @@ namespace Selretec.DataAccessCore
             // treats null the same as an empty list.
             if (decimalPlace != null)
             {
-                // Each stored JSON value is parsed into the argument's Collections rather than
-                // onto the row. With several rows, only the last one parsed remains there.
+                // Each row's stored JSON value is parsed into its own Collections.
                 foreach (DecimalPlaceSetting decimalPlaceSetting in decimalPlace)
 
-                    decimalPlaceMetaData.Collections = JsonConvert.DeserializeObject<Dictionary<string, string>>(decimalPlaceSetting.DecimalPlaceMetaDataValue);
+                    decimalPlaceSetting.Collections = JsonConvert.DeserializeObject<Dictionary<string, string>>(decimalPlaceSetting.DecimalPlaceMetaDataValue);
             }
 
             return decimalPlace;

@@ -15,8 +15,8 @@ namespace Selretec.DataAccessCore
         public static readonly Dictionary<string, Container> TenantContainer = new Dictionary<string, Container>();
 
         /// <summary>
-        /// Taken as a monitor by GetTenantInstance, and also disposed there by a using block after
-        /// each tenant container lookup.
+        /// Taken as a monitor by GetTenantInstance around each tenant container load and lookup;
+        /// the unused InstanceHelper copy still disposes it in a using block.
         /// </summary>
         internal static readonly VersioningLock VersioningLock = new VersioningLock();
     }

@@ -33,9 +33,7 @@ namespace Selretec.DataAccessCore
                 }
             }
 
-                // Disposes the shared VersioningLock instance after every lookup, the same as in
-                // InstanceHelper.
-                using (GlobalVariables.VersioningLock)
+                lock (GlobalVariables.VersioningLock)
                 {
                     // Throws KeyNotFoundException if no container was stored for this tenant id.
                     container = AllContainer[tenantTierVersion.TenantId];

@@ -397,10 +397,9 @@ namespace Selretec.CommunicationCore
                 else
                 {
                     // 未要求受付時処理
-                    if (communicationStatus == (int)Def.CommunicationStatus.SerialCommunicationStatus.Undone)
-                    {
-                        communicationStatus = (int)Def.CommunicationStatus.SerialCommunicationStatus.Waiting;
-                    }
+                    // Every request starts from Waiting, so the bridge cannot take the previous
+                    // exchange's Received or error status for this one.
+                    communicationStatus = (int)Def.CommunicationStatus.SerialCommunicationStatus.Waiting;
 
                     try
                     {

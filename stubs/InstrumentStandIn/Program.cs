@@ -98,6 +98,7 @@ namespace InstrumentStandIn
             }
             string ret;
             byte[] reply = device.Handle(cmd, request.ToArray(), out ret);
+            Console.WriteLine("{0} {1} bytes -> {2}{3} bytes", cmd, request.Length, ret, reply.Length);
             // A request sent in several packets takes its whole reply in one.
             int size = count > 1 ? Math.Max(reply.Length, 1) : MaxReplyPayload;
             int parts = Math.Max(1, (reply.Length + size - 1) / size);

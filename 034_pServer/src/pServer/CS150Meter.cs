@@ -287,8 +287,8 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
        ReturnMessage ret = new ReturnMessage();
 
-       /* Declare a dictionary to store connected device data. */
-       Dictionary<int, string> myDevices = new Dictionary<int, string>();
+       /* Store the connected device data. */
+       myDevices = new Dictionary<int, string>();
 
        /* Get the device list. */
        ret = dll.GetDeviceList(out myDevices);

@@ -6,8 +6,6 @@ using Type = System.Type;
 
 using Selretec.Constants;
 
-using LCMeter;
-
 namespace pServer
 {
     public class CommonMeter
@@ -172,6 +170,7 @@ namespace pServer
                     case REQ_CS150_GET_TAR_CH:
                     case REQ_CS150_SET_MEAS_TM:
                     case REQ_CS150_SET_AUTO_TM:
+                    case REQ_CS150_SET_SYNC:
                         outData = Serialize(outDataStruct);
                         return (int)ReturnValue.STATUS_ERROR;
                 }
@@ -584,6 +583,35 @@ namespace pServer
                     nPipeResult = theMeter.SetAutoMeasurementTime(nValue);
                     // The reply is tagged SET_TAR_CH, not SET_AUTO_TM.
                     InitCCReqHeader(ref req, REQ_CS150_SET_TAR_CH, 0);
+                    if (nPipeResult == 0)
+                    {
+                        retValue = ReturnValue.STATUS_OK;
+                        outDataStruct.req = req;
+                        outDataStruct.req.result = (int)ReturnValue.STATUS_OK;
+                        outDataStruct.req.cbSize = (uint)Marshal.SizeOf(typeof(CC_REQ_HEADER));
+                    }
+                    else
+                    {
+                        retValue = ReturnValue.STATUS_ERROR;
+                        outDataStruct.req = req;
+                        outDataStruct.req.result = (uint)nPipeResult;
+                        outDataStruct.req.cbSize = (uint)Marshal.SizeOf(typeof(CC_REQ_HEADER));
+                        outDataStruct.dSize = 0;
+                    }
+                    break;
+                // Data layout: the frequency as an 8-byte double at offset 0, the sync mode (0 = fixed)
+                // as an Int32 at offset 8, then the port as an Int32 at offset 12.
+                case REQ_CS150_SET_SYNC:
+                    Double frequency = 0;
+                    Int32 nSyncMode = 0;
+                    fixed (byte* outarr = inDataStruct.data)
+                    {
+                        frequency = BitConverter.Int64BitsToDouble(Marshal.ReadInt64((IntPtr)outarr));
+                        nSyncMode = Marshal.ReadInt32((IntPtr)(outarr + sizeof(Double)));
+                        nValue = Marshal.ReadInt32((IntPtr)(outarr + sizeof(Double) + sizeof(Int32)));
+                    }
+                    nPipeResult = theMeter.SetSyncMode(frequency, nSyncMode, nValue);
+                    InitCCReqHeader(ref req, REQ_CS150_SET_SYNC, 0);
                     if (nPipeResult == 0)
                     {
                         retValue = ReturnValue.STATUS_OK;
