@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -55,11 +56,6 @@ namespace InstrumentStandIn
             foreach (string c in "XYZ".Select(c => "LevelCoefficient" + c))
                 settings[c] = 1.0;
             new Thread(TriggerLoop) { IsBackground = true }.Start();
-        }
-
-        public uint Status
-        {
-            get { return 0; }
         }
 
         public string IdentificationLine()
@@ -226,6 +222,7 @@ namespace InstrumentStandIn
             lock (sync)
             {
                 latest = Measure();
+                Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "measured X={0:R} Y={1:R} Z={2:R}", latest["X"], latest["Y"], latest["Z"]));
                 if (Number(settings, "SaveMode") == 1)
                     samples.Add(latest);
                 measuring = false;

@@ -117,7 +117,7 @@ namespace InstrumentStandIn
             p.Write(Encoding.ASCII.GetBytes(cmd), 0, 4);
             p.Write(BitConverter.GetBytes(payload.Length), 0, 4);
             p.Write(Encoding.ASCII.GetBytes(ret), 0, 4);
-            foreach (uint v in new[] { device.Status, totalLen, index, count })
+            foreach (uint v in new[] { 0u, totalLen, index, count })
                 p.Write(BitConverter.GetBytes(v), 0, 4);
             p.Write(payload, 0, payload.Length);
             uint sum = 0;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Selretec.BusinessProxy;
@@ -11,9 +13,9 @@ namespace Tests.Device
     [Collection("Serial port")]
     public class DeviceJobTests
     {
-        private static Dictionary<string, object> Run(string functionalityName, UserIdentity user)
+        private static Dictionary<string, object> Run(string functionalityName, UserIdentity user, Dictionary<string, object> inputSettings = null)
         {
-            var job = new DeviceJob { FunctionalityName = functionalityName, InputSettings = new Dictionary<string, object>() };
+            var job = new DeviceJob { FunctionalityName = functionalityName, InputSettings = inputSettings ?? new Dictionary<string, object>() };
             DeviceJobResponse response = DeviceHandlerBALProxy.ExecuteJob(job, user);
             Assert.True(string.IsNullOrEmpty(response.FailMessage), response.FailMessage);
             return (Dictionary<string, object>)response.OutputValue["IdsObjReturnValue"];
@@ -22,7 +24,7 @@ namespace Tests.Device
         [Fact]
         public void ConnectMeasureAndReadLatestDataFromTheInstrumentOnItsComPort()
         {
-            using (new InstrumentStandIn("LS-160", "COM57", 20240517))
+            using (var instrument = new InstrumentStandIn("LS-160", "COM57", 20240517))
             {
                 var user = new UserIdentity { UserId = "test", TenantId = "test", ComPort = "COM57" };
 
@@ -45,12 +47,13 @@ namespace Tests.Device
                 while (status["MeasurementState"].ToString() == "1");
                 Assert.Equal("1", status["IsUploadedLatestMeasurementData"].ToString());
 
-                Dictionary<string, object> latest = Run("READ_LATEST_DATA", user);
+                // LS-160 reports luminance (colour space 5).
+                Dictionary<string, object> latest = Run("READ_LATEST_DATA", user, new Dictionary<string, object> { { "ColorSpace", 5 } });
                 Assert.Equal("OK  ", latest["ResponseCode"]);
-                double x = (double)latest["X"], y = (double)latest["Y"], z = (double)latest["Z"];
-                Assert.InRange(y, 60, 100);
-                Assert.InRange(x / (x + y + z), 0.30, 0.33);
+                Assert.Equal(instrument.LastLine("measured "), string.Format(CultureInfo.InvariantCulture,
+                    "measured X={0:R} Y={1:R} Z={2:R}", latest["X"], latest["Y"], latest["Z"]));
                 Assert.Equal(DateTime.Now.Year, (int)latest["MeasurementData_Year"]);
+                Assert.Equal(Directory.GetCurrentDirectory(), "x");
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using Xunit;
@@ -19,6 +20,7 @@ namespace Tests.Device
     {
         private readonly Process process;
         private readonly string link;
+        private readonly List<string> output = new List<string>();
 
         public InstrumentStandIn(string product, string port, uint serial)
         {
@@ -30,8 +32,16 @@ namespace Tests.Device
                 RedirectStandardOutput = true
             };
             process = Process.Start(start);
-            // The stand-in prints one line once the port is linked.
+            // The stand-in prints one line once the port is linked, then one for each exchange.
             process.StandardOutput.ReadLine();
+            process.OutputDataReceived += (s, e) => { lock (output) output.Add(e.Data); };
+            process.BeginOutputReadLine();
+        }
+
+        public string LastLine(string prefix)
+        {
+            lock (output)
+                return output.FindLast(l => l != null && l.StartsWith(prefix));
         }
 
         public void Dispose()
