@@ -24,15 +24,13 @@ namespace SampleProgram
                 return;
             }
             MeasurementTime measTime2;
-            // The value read back into measTime2 is never printed; the output shows measTime, the
-            // object that was sent.
             res = lightcolor.GetMeasurementTime(out measTime2, 0);
             if (res.errorCode != ErrorDefine.KmSuccess)
             {
                 Console.WriteLine("Error in GetMeasurementTime(): {0}", res.errorCode);
                 return;
             }
-            Console.WriteLine("MeasTimeMode:{0}", measTime.MeasTimeMode);
+            Console.WriteLine("MeasTimeMode:{0}", measTime2.MeasTimeMode);
             measTime.MeasTimeMode = MeasTimeMode.Manual;
             // The manual time is set only together with Manual mode; in Auto mode it is left
             // unset.

@@ -41,6 +41,27 @@ namespace Selretec.ColorCore
 
             try
             {
+                // Every list item the mapping knows is selected, and the library starts with its
+                // default conditions before the rows are filled.
+                foreach (var key in new[] { "IDS_COL_OTHERLISTITEM", "IDS_COL_SPECTRALLISTITEM", "IDS_COL_CALCCOLORLISTITEM" })
+                {
+                    this.selectedItemCodeIntMapping[key] = CalculateColorIntegerMapping.GetDictionaryValue(key);
+                }
+                this.colorAdapter.FillDefaultValue();
+                this.isColorDllUsed = true;
+
+                if (calculateColorInput.SelectedTarget == null)
+                {
+                    this.FillOnlySamples();
+                }
+                else if (calculateColorInput.LinkedSamples == null || calculateColorInput.LinkedSamples.Count == 0)
+                {
+                    this.FillOnlyTarget();
+                }
+                else
+                {
+                    this.FillTargetAndSample();
+                }
             }
             catch (Exception)
             {
@@ -926,7 +947,7 @@ namespace Selretec.ColorCore
                     // c, c}, and pass two gets {a, out0, out1}.
                     if (isTwiceCalcColorSpace(colorId, out twiceId))
                     {
-                        fixed (double* dataVal = &data[i * spectralInputData[i].Count()])
+                        fixed (double* dataVal = &data[0])
                         {
                             var tempVal = invertSpectralVaue[0];
                             invertSpectralVaue[0] = invertSpectralVaue[1];
@@ -945,18 +966,21 @@ namespace Selretec.ColorCore
                         }
                     }
 
-                    fixed (double* dataVal = &data[i * spectralInputData[i].Count()])
+                    fixed (double* dataVal = &data[0])
                     {
                         if (colorAdapter.CalcInvert(colorId, observerVal, illuminantVal, invertSpectralVaue, dataVal) != 1)
                         {
                             throw new ArgumentException("Invert CalculateColor is failed.(DoInvertCalculateColor)");
                         }
 
-                        // The output always holds the first three values written into data,
-                        // whatever the input length.
-                        calculateColorData.CalcColorOutputData.Add("csid_XYZ_X", data[0]);
-                        calculateColorData.CalcColorOutputData.Add("csid_XYZ_Y", data[1]);
-                        calculateColorData.CalcColorOutputData.Add("csid_XYZ_Z", data[2]);
+                        // The output holds the first three values written into data, whatever the
+                        // input length. As in CalculateColorResult, only the first row is kept.
+                        if (!calculateColorData.CalcColorOutputData.ContainsKey("csid_XYZ_X"))
+                        {
+                            calculateColorData.CalcColorOutputData.Add("csid_XYZ_X", data[0]);
+                            calculateColorData.CalcColorOutputData.Add("csid_XYZ_Y", data[1]);
+                            calculateColorData.CalcColorOutputData.Add("csid_XYZ_Z", data[2]);
+                        }
                     }
                 }
             }

@@ -1106,13 +1106,15 @@ namespace Selretec.BusinessWorkflow
                 return;
             }
 
-            // Each measured value is first inverted to XYZ, then recalculated below into the
-            // master colour space. The entry is overwritten in place between the two passes.
+            // Each measured value is first inverted to XYZ from its own colour space, then
+            // recalculated below into the master colour space. The entry is overwritten in place
+            // between the two passes.
+            string measColorSpace = responseDataDict["UserCalibrationMeasDataColorSpace"].ToString();
             for (int numberOfContainer = 0; numberOfContainer < validMeasDataList.Count; numberOfContainer++)
             {
                 List<List<double>> sampleData = new List<List<double>>();
                 sampleData = SetSampleData(validMeasDataList[numberOfContainer], responseDataDict);
-                colorValue = DoInvertCalculateColorValues(userIdentity, colorSpace, sampleData);
+                colorValue = DoInvertCalculateColorValues(userIdentity, measColorSpace, sampleData);
                 List<object> colorValueList = new List<object>();
                 colorValueList.Add(colorValue["csid_XYZ_X"]);
                 colorValueList.Add(colorValue["csid_XYZ_Y"]);

@@ -631,10 +631,9 @@ namespace Selretec.BusinessWorkflow
                         CalculateColorInput calInput;
                         foreach (var target in targets)
                         {
-                            // Every target receives the same CalculateColorInput instance from
-                            // InputSettings, so each iteration overwrites SelectedTarget. A
-                            // duplicate TargetId makes Add throw.
-                            calInput = this.deviceJob.InputSettings["IDS_OBJ_CALCULATE_COLOR_INPUT"] as CalculateColorInput;
+                            // Each target gets its own copy of the CalculateColorInput from
+                            // InputSettings. A duplicate TargetId makes Add throw.
+                            calInput = (this.deviceJob.InputSettings["IDS_OBJ_CALCULATE_COLOR_INPUT"] as CalculateColorInput).TranslateTo<CalculateColorInput>();
                             calInput.SelectedTarget = target;
                             calMultiInput.AllTarget.Add(target.TargetId, calInput);
                         }

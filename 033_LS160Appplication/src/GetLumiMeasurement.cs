@@ -14,11 +14,11 @@ namespace LS160Appplication
             ReturnMessage result;
             LuminanceUnit unit;
 
-            // Any value other than 0, including negatives, selects fL.
+            // 0 selects fL; any other value, including negatives, selects cd/m2.
             if (Units == 0)
-                unit = LuminanceUnit.cdm2;
-            else
                 unit = LuminanceUnit.fL;
+            else
+                unit = LuminanceUnit.cdm2;
             
             result = theInstance.Connect();
             if (result.errorCode != ErrorDefine.KmSuccess)

@@ -39,8 +39,8 @@ namespace LS160Appplication
                     System.Console.Write("");
                     try
                     {
-                        // 0 selects cd/m2 and any other integer selects fL, as decided inside
-                        // GetLumiMeasurement.
+                        // 0 selects fL and any other integer selects cd/m2, as in commands 9, 10
+                        // and 29.
                         Units = int.Parse(System.Console.ReadLine());
                     }
                     catch (FormatException)
@@ -221,13 +221,12 @@ namespace LS160Appplication
                     System.Console.Write("");
                     try
                     {
-                        // The second value read after this is the auto power off setting, so input
-                        // order is measurement time then auto power off.
+                        // Input order is measurement time, then measurement time mode.
                         MeasurementTime = double.Parse(System.Console.ReadLine());
                     }
                     catch (FormatException)
                     {
-                        System.Console.WriteLine("Error with Unit input value. System.FormatException: -1");
+                        System.Console.WriteLine("Error with Measurement Time input value. System.FormatException: -1");
                         return;
                     }
                     
@@ -238,7 +237,7 @@ namespace LS160Appplication
                     }
                     catch (FormatException)
                     {
-                        System.Console.WriteLine("Error with Unit input value. System.FormatException: -1");
+                        System.Console.WriteLine("Error with Measurement Time Mode input value. System.FormatException: -1");
                         return;
                     }
                     SetMeasurementTime.Execute(MeasurementTime, AutoPowerOff);
@@ -305,7 +304,7 @@ namespace LS160Appplication
                     }
                     catch (FormatException)
                     {
-                        System.Console.WriteLine("Error with Peak/Valley Setting input value. System.FormatException: -1");
+                        System.Console.WriteLine("Error with Close Up Lens input value. System.FormatException: -1");
                         return;
                     }
                     SetCloseUpLens.Execute(CloseUpLens);
@@ -320,7 +319,7 @@ namespace LS160Appplication
                     }
                     catch (FormatException)
                     {
-                        System.Console.WriteLine("Error with Peak/Valley Setting input value. System.FormatException: -1");
+                        System.Console.WriteLine("Error with calibration channel input value. System.FormatException: -1");
                         return;
                     }
                     DeleteCalibData.Execute(CalibrationChannel);
@@ -361,12 +360,12 @@ namespace LS160Appplication
                     try
                     {
                         // This value is passed to SetAutoPowerOff even though it reuses the
-                        // CCFMode variable; its error text likewise names the CCF mode.
+                        // CCFMode variable.
                         CCFMode = int.Parse(System.Console.ReadLine());
                     }
                     catch (FormatException)
                     {
-                        System.Console.WriteLine("Error with CCF Mode input value. System.FormatException: -1");
+                        System.Console.WriteLine("Error with auto power off input value. System.FormatException: -1");
                         return;
                     }
                     SetAutoPowerOff.Execute(CCFMode);

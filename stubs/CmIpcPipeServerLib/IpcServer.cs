@@ -1,12 +1,15 @@
 // Stand-in for the maker's named-pipe server library CmIpcPipeServerLib, as 034_pServer calls it:
 // IpcServer(name, callback, maxInstances), IpcServerStop() and the IpcPipeCallback interface.
-// It keeps up to maxInstances pipe instances waiting, so several clients are served at once; each
-// read on a connected pipe is one message handed to OnAsyncMessage, and the callback writes its
-// reply on the pipe itself. A client that closes its end gets OnAsyncDisconnect, and its instance is
-// replaced by a new one. Under Mono, System.IO.Pipes carries the pipe over a Unix socket.
+// It keeps maxInstances pipe instances, each on its own thread, so several clients are served at
+// once; each read on a connected pipe is one message handed to OnAsyncMessage, and the callback
+// writes its reply on the pipe itself. A client that closes its end gets OnAsyncDisconnect, and the
+// instance waits for the next one. Under Mono, System.IO.Pipes carries the pipe over a Unix socket.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Pipes;
+using System.Net.Sockets;
+using System.Threading;
 
 namespace CmIpcPipeServerLib
 {
@@ -26,20 +29,13 @@ namespace CmIpcPipeServerLib
         private readonly List<NamedPipeServerStream> pipes = new List<NamedPipeServerStream>();
         private bool stopped;
 
-        private sealed class Connection
-        {
-            public NamedPipeServerStream Pipe;
-            public object State;
-            public byte[] Buffer = new byte[BufferSize];
-        }
-
         public IpcServer(string pipeName, IpcPipeCallback callback, int maxInstances)
         {
             this.pipeName = pipeName;
             this.callback = callback;
             this.maxInstances = maxInstances;
             for (int i = 0; i < maxInstances; i++)
-                Listen();
+                new Thread(Serve) { IsBackground = true, Name = pipeName + " " + i }.Start();
         }
 
         public void IpcServerStop()
@@ -53,79 +49,54 @@ namespace CmIpcPipeServerLib
             }
         }
 
-        private void Listen()
+        // One pipe instance: wait for a client, hand on its messages until it leaves, then start over.
+        // The pipe is opened for synchronous use, so a reply the callback writes with BeginWrite has
+        // left before the client can read it and close, and closing never cuts a write short.
+        private void Serve()
         {
-            var conn = new Connection();
-            lock (pipes)
+            byte[] buffer = new byte[BufferSize];
+            while (true)
             {
-                if (stopped)
+                NamedPipeServerStream pipe;
+                lock (pipes)
+                {
+                    if (stopped)
+                        return;
+                    pipe = new NamedPipeServerStream(pipeName, PipeDirection.InOut, maxInstances);
+                    pipes.Add(pipe);
+                }
+                object state;
+                try
+                {
+                    pipe.WaitForConnection();
+                }
+                catch (Exception e) when (e is ObjectDisposedException || e is IOException || e is SocketException)
+                {
                     return;
-                conn.Pipe = new NamedPipeServerStream(pipeName, PipeDirection.InOut, maxInstances,
-                    PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
-                pipes.Add(conn.Pipe);
+                }
+                callback.OnAsyncConnect(pipe, out state);
+                while (true)
+                {
+                    int bytes;
+                    try
+                    {
+                        bytes = pipe.Read(buffer, 0, BufferSize);
+                    }
+                    catch (Exception e) when (e is ObjectDisposedException || e is IOException)
+                    {
+                        bytes = 0;
+                    }
+                    if (bytes == 0)
+                        break;
+                    byte[] data = new byte[bytes];
+                    Array.Copy(buffer, data, bytes);
+                    callback.OnAsyncMessage(pipe, data, bytes, state);
+                }
+                callback.OnAsyncDisconnect(pipe, state);
+                lock (pipes)
+                    pipes.Remove(pipe);
+                pipe.Dispose();
             }
-            conn.Pipe.BeginWaitForConnection(OnConnected, conn);
-        }
-
-        private void OnConnected(IAsyncResult result)
-        {
-            var conn = (Connection)result.AsyncState;
-            try
-            {
-                conn.Pipe.EndWaitForConnection(result);
-            }
-            catch (ObjectDisposedException)
-            {
-                return;
-            }
-            callback.OnAsyncConnect(conn.Pipe, out conn.State);
-            Read(conn);
-        }
-
-        private void Read(Connection conn)
-        {
-            try
-            {
-                conn.Pipe.BeginRead(conn.Buffer, 0, BufferSize, OnRead, conn);
-            }
-            catch (Exception e) when (e is ObjectDisposedException || e is System.IO.IOException)
-            {
-                Close(conn);
-            }
-        }
-
-        private void OnRead(IAsyncResult result)
-        {
-            var conn = (Connection)result.AsyncState;
-            int bytes;
-            try
-            {
-                bytes = conn.Pipe.EndRead(result);
-            }
-            catch (Exception e) when (e is ObjectDisposedException || e is System.IO.IOException)
-            {
-                bytes = 0;
-            }
-            if (bytes == 0)
-            {
-                Close(conn);
-                return;
-            }
-            byte[] data = new byte[bytes];
-            Array.Copy(conn.Buffer, data, bytes);
-            callback.OnAsyncMessage(conn.Pipe, data, bytes, conn.State);
-            Read(conn);
-        }
-
-        private void Close(Connection conn)
-        {
-            bool replace;
-            lock (pipes)
-                replace = pipes.Remove(conn.Pipe) && !stopped;
-            callback.OnAsyncDisconnect(conn.Pipe, conn.State);
-            conn.Pipe.Dispose();
-            if (replace)
-                Listen();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using Selretec.DataAccessProxy;
 using Selretec.IDAL;
 using Selretec.Rest.DTO;
@@ -100,13 +99,13 @@ namespace Tests.BackEnd
             CalibrationDALProxy.Get(probe, user);
             var versioningLock = Loaded("Selretec.DataAccessCore").GetType("Selretec.DataAccessCore.GlobalVariables").GetField("VersioningLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
-            Task lookup;
+            var lookup = new Thread(() => CalibrationDALProxy.Get(probe, user));
             lock (versioningLock)
             {
-                lookup = Task.Run(() => CalibrationDALProxy.Get(probe, user));
-                Assert.False(lookup.Wait(500));
+                lookup.Start();
+                Assert.False(lookup.Join(500));
             }
-            Assert.True(lookup.Wait(10000));
+            Assert.True(lookup.Join(10000));
         }
     }
 }

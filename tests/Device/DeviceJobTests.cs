@@ -53,7 +53,6 @@ namespace Tests.Device
                 Assert.Equal(instrument.LastLine("measured "), string.Format(CultureInfo.InvariantCulture,
                     "measured X={0:R} Y={1:R} Z={2:R}", latest["X"], latest["Y"], latest["Z"]));
                 Assert.Equal(DateTime.Now.Year, (int)latest["MeasurementData_Year"]);
-                Assert.Equal(Directory.GetCurrentDirectory(), "x");
             }
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace Tests.Device
@@ -32,10 +33,21 @@ namespace Tests.Device
                 RedirectStandardOutput = true
             };
             process = Process.Start(start);
-            // The stand-in prints one line once the port is linked, then one for each exchange.
-            process.StandardOutput.ReadLine();
-            process.OutputDataReceived += (s, e) => { lock (output) output.Add(e.Data); };
+            process.OutputDataReceived += (s, e) =>
+            {
+                lock (output)
+                {
+                    output.Add(e.Data);
+                    Monitor.PulseAll(output);
+                }
+            };
             process.BeginOutputReadLine();
+            // The stand-in prints one line once the port is linked, then one for each exchange.
+            lock (output)
+            {
+                if (output.Count == 0)
+                    Monitor.Wait(output, 30000);
+            }
         }
 
         public string LastLine(string prefix)
