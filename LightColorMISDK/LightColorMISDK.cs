@@ -70,6 +70,11 @@ namespace Dradevio
         {
             Dictionary<string, object> output;
             ReturnMessage ret = Run(index, FunctionalityConstant.DEVICE_DISCONNECT, null, out output);
+            if (ret.errorCode != ErrorDefine.KmSuccess && User(index) != null)
+            {
+                // The instrument did not take the disconnect: release its port all the same.
+                Execute(User(index), FunctionalityConstant.SIMPLE_DEVICE_DISCONNECT, null, out output);
+            }
             if (index >= 0 && index < users.Length)
             {
                 users[index] = null;
@@ -100,7 +105,7 @@ namespace Dradevio
         {
             info = new DeviceInfo();
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_DEVICE_INFO, null, out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_DEVICE_INFO, null, out output);
             if (ret.errorCode == ErrorDefine.KmSuccess)
             {
                 info.ProductName = Text(output, "ProductName");
@@ -217,7 +222,7 @@ namespace Dradevio
             after = new List<MeasurementData>();
             data = new UserCalibData();
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_COLOR_VALUE_CALIB_COEF_ALL_DATA, Input("UserCalibrationNo", ch), out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_COLOR_VALUE_CALIB_COEF_ALL_DATA, Input("UserCalibrationNo", ch), out output);
             if (ret.errorCode != ErrorDefine.KmSuccess)
             {
                 return ret;
@@ -264,7 +269,7 @@ namespace Dradevio
         {
             time = new MeasurementTime();
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_MEASUREMENT_TIME, null, out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_MEASUREMENT_TIME, null, out output);
             if (ret.errorCode == ErrorDefine.KmSuccess)
             {
                 time.MeasTimeMode = (MeasTimeMode)Convert.ToInt32(output["MeasurementTimeMode"]);
@@ -298,7 +303,7 @@ namespace Dradevio
         {
             frequency = new MeasurementFrequency();
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_SYNC_MODE, null, out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_SYNC_MODE, null, out output);
             if (ret.errorCode == ErrorDefine.KmSuccess)
             {
                 frequency.SyncMode = (SyncMode)Convert.ToInt32(output["SynchronizingMode"]);
@@ -345,7 +350,7 @@ namespace Dradevio
         {
             ccf = new ColorCorrectionFactor();
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_CCF, null, out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_CCF, null, out output);
             if (ret.errorCode == ErrorDefine.KmSuccess)
             {
                 ccf.CcfMode = (CCFMode)Convert.ToInt32(output["CCFMode"]);
@@ -383,7 +388,7 @@ namespace Dradevio
         /// <summary>Sets the instrument clock (years 2000-2255: the instrument keeps the year from 2000).</summary>
         public ReturnMessage SetDateTime(DateTime dateTime, int index = 0)
         {
-            var input = Input("Year", dateTime.Year - 2000);
+            var input = Input("Year", dateTime.Year);
             input["Month"] = dateTime.Month;
             input["Date"] = dateTime.Day;
             input["Hour"] = dateTime.Hour;
@@ -397,7 +402,7 @@ namespace Dradevio
         {
             dateTime = DateTime.MinValue;
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, FunctionalityConstant.GET_DATE_TIME, null, out output);
+            ReturnMessage ret = Fetch(index, FunctionalityConstant.GET_DATE_TIME, null, out output);
             if (ret.errorCode == ErrorDefine.KmSuccess)
             {
                 dateTime = new DateTime(Convert.ToInt32(output["Year"]), Convert.ToInt32(output["Month"]), Convert.ToInt32(output["Date"]),
@@ -462,7 +467,7 @@ namespace Dradevio
             {
                 return ret;
             }
-            var values = output.Values.OfType<Dictionary<string, object>>().FirstOrDefault();
+            var values = output == null ? null : output.Values.OfType<Dictionary<string, object>>().FirstOrDefault();
             if (values == null)
             {
                 return Result(ErrorDefine.ErGetFailed);
@@ -533,9 +538,20 @@ namespace Dradevio
         private ReturnMessage Get(int index, string functionality, string key, out object value)
         {
             Dictionary<string, object> output;
-            ReturnMessage ret = Run(index, functionality, null, out output);
+            ReturnMessage ret = Fetch(index, functionality, null, out output);
             value = null;
             if (ret.errorCode == ErrorDefine.KmSuccess && !output.TryGetValue(key, out value))
+            {
+                ret.errorCode = ErrorDefine.ErGetFailed;
+            }
+            return ret;
+        }
+
+        // Runs a job whose reply values are read: a job that returns none fails with ErGetFailed.
+        private ReturnMessage Fetch(int index, string functionality, Dictionary<string, object> input, out Dictionary<string, object> output)
+        {
+            ReturnMessage ret = Run(index, functionality, input, out output);
+            if (ret.errorCode == ErrorDefine.KmSuccess && output == null)
             {
                 ret.errorCode = ErrorDefine.ErGetFailed;
             }
@@ -589,7 +605,7 @@ namespace Dradevio
                 }
                 return Result(response.OutputValue.ContainsKey("IDS_OBJ_VIEW_COMM_STATUS") ? CommonError.NotOpenPortErr : CommonError.ExceptionErr);
             }
-            return output == null ? Result(ErrorDefine.ErGetFailed) : Result(ErrorDefine.KmSuccess);
+            return Result(ErrorDefine.KmSuccess);
         }
 
         private static List<ComPortDetail> GetPorts(UserIdentity user)

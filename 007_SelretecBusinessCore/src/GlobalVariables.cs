@@ -48,7 +48,7 @@ namespace Selretec.BusinessCore
                     }
                 }
             }
-            using (GlobalVariables.VersioningLock)
+            lock (GlobalVariables.VersioningLock)
             {
                 declaringContainerOfBLType = AllContainer[tenantTierVersion.TenantId];
             }
@@ -264,7 +264,7 @@ namespace Selretec.BusinessCore
             userInstrumentStatus.InstrumentStatus.Add("IDS_SPECULARCOMPONENT", string.Empty);
             userInstrumentStatus.InstrumentStatus.Add("IDS_UVTYPE", string.Empty);
             userInstrumentStatus.InstrumentStatus.Add("IDS_MEASURECONDITION", string.Empty);
-            startUpResponse.OutputValue.Add("IDS_OBJ_INSTRUMENTSTATUS", userInstrumentStatus);
+            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_INSTRUMENTSTATUS", userInstrumentStatus);
         }
 
         private void LoadRemoteSetting(StartUpResponse startUpResponse)
@@ -291,7 +291,7 @@ namespace Selretec.BusinessCore
             {
                 rorCommand.IsRemoteEnable = false;
             }
-            startUpResponse.OutputValue.Add("IDS_OBJ_REMOTECOMMAND", rorCommand);
+            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_REMOTECOMMAND", rorCommand);
 
         }
 
@@ -301,7 +301,7 @@ namespace Selretec.BusinessCore
             measurementModeSetting.TenantId = this.User.TenantId;
             measurementModeSetting.UserId = this.User.UserId;
             measurementModeSetting = MeasurementModeSettingDALProxy.Get(measurementModeSetting, this.User);
-            startUpResponse.OutputValue.Add("IDS_OBJ_MEASUREMENT_SETTING", measurementModeSetting);
+            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_MEASUREMENT_SETTING", measurementModeSetting);
         }
 
         private void LoadUserComSetting(StartUpResponse startUpResponse)
@@ -315,7 +315,7 @@ namespace Selretec.BusinessCore
            );
 
             if (userComSettings != null && userComSettings.Count > 0)
-                startUpResponse.OutputValue.Add("IDS_OBJ_USERCOMSETTING", userComSettings.First());
+                lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_USERCOMSETTING", userComSettings.First());
 
         }
 
@@ -342,14 +342,14 @@ namespace Selretec.BusinessCore
                     }
                 }
             }
-            startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DATALIST", windowDataLists);
+            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DATALIST", windowDataLists);
         }
 
         private void LoadWindow(StartUpResponse startUpResponse)
         {
             WindowDocument windowDocument = CreateWindow();
             User.WindowDocumentId = windowDocument.WindowDocumentId;
-            startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DOCUMENT", windowDocument);
+            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DOCUMENT", windowDocument);
         }
 
         private WindowDocument CreateWindow()
@@ -392,6 +392,7 @@ namespace Selretec.BusinessCore
             if (valid == false) throw new System.ArgumentException("Invalid UserName and Password");
 
             authResponse.UserName = auth.UserName;
+            authResponse.SessionId = Utilities.Helper.GetGuid();
 
             var id = loginAs.ToUpper() == "AGENT" ? Session.LoginAgent.Id : Session.LoginUser.Id;
             if (loginAs.ToUpper() == "AGENT")

@@ -309,6 +309,22 @@ namespace Selretec.RuleEngine.CS100P
                     var ruleEngine30 = new MeasurementRuleEngine();
                     resultList = ruleEngine30.Execute(userIdentity, functionalityName, inputSettings);
                     break;
+                // One reading of an average or interval measurement (031 AverageIntervalMeasure):
+                // measure, wait while the instrument measures, then read the latest data.
+                case "MEASURE_SAMPLE_AVERAGE":
+                case "MEASURE_SAMPLE_INTERVAL":
+                case "MEASURE_SAMPLE_INT_AVG":
+                case "MEASURE_TARGET_AVERAGE":
+                case "MEASURE_TARGET_INTERVAL":
+                case "MEASURE_TARGET_INT_AVG":
+                    new MeasurementRuleEngine().Execute(userIdentity, "MEASURE", inputSettings);
+                    while (new PollingMeasurementStatusRuleEngine().Execute(userIdentity, "POLLING_MEASUREMENT_STATUS", inputSettings)
+                        .Any(r => r.Response.ContainsKey("MeasurementState") && r.Response["MeasurementState"].ToString() == "1"))
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    resultList = new GetCurrentMeasurementValueRuleEngine().Execute(userIdentity, "READ_LATEST_DATA", inputSettings);
+                    break;
                 case "START_MEASUREMENT":
                     var ruleEngine31 = new StartMeasurementRuleEngine();
                     resultList = ruleEngine31.Execute(userIdentity, functionalityName, inputSettings);

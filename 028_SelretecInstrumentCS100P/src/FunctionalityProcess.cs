@@ -77,6 +77,15 @@ namespace Selretec.Instrument.CS100P
                     resultSetting = new GetDeviceInfoProcessFlow().ExceuteProcess(functionalitySetting);
                     break;
 
+                case "MEASURE_SAMPLE_AVERAGE":
+                case "MEASURE_SAMPLE_INTERVAL":
+                case "MEASURE_SAMPLE_INT_AVG":
+                case "MEASURE_TARGET_AVERAGE":
+                case "MEASURE_TARGET_INTERVAL":
+                case "MEASURE_TARGET_INT_AVG":
+                    resultSetting = new AverageMeasurementProcessFlow().ExceuteProcess(functionalitySetting);
+                    break;
+
                 case "READ_RANGE_SAMPLE_DATA":
                     resultSetting = new ReadRangeSampleDataProcessFlow().ExceuteProcess(functionalitySetting);
                     break;

@@ -369,7 +369,7 @@ namespace Selretec.BusinessWorkflow
             if (token.IsCancellationRequested)
                 return null;
 
-            return RuleEngineWorkflowProxy.Execute(myUserIdentity, deviceJob.FunctionalityName, (Dictionary<string, object>)null);
+            return RuleEngineWorkflowProxy.Execute(myUserIdentity, deviceJob.FunctionalityName, deviceJob.InputSettings);
         }
 
         /// <summary>
@@ -436,7 +436,8 @@ namespace Selretec.BusinessWorkflow
 
         private string connectionName = "AverageCalc";
 
-        private bool isFunctionalityProcessStarted = false;
+        // Volatile: TriggerCancel waits on another thread for the job thread to clear it.
+        private volatile bool isFunctionalityProcessStarted = false;
 
         private void DoFunctionalityProcess()
         {

@@ -216,9 +216,8 @@ namespace Selretec.BusinessWorkflow
             RemoteService removeService = new RemoteService();
 
             try{
-                // The lock is taken before any instrument call. It is released only on the success
-                // path after the switch, so an exception thrown after locking leaves the remote
-                // locked.
+                // The lock is taken before any instrument call. It is released on the success path
+                // after the switch, and by the catches below when a step fails.
                 removeService.LockRemote(myUserIdentity, deviceJob);
 
                 switch (deviceJob.FunctionalityName)
@@ -324,6 +323,8 @@ namespace Selretec.BusinessWorkflow
                 viewCommunicationStatus.CommunicationErrorCode = rulecommE.ErrorCode;
                 deviceJobResponse.OutputValue.Add("IDS_OBJ_VIEW_COMM_STATUS", (object)viewCommunicationStatus);
                 Logger.Error(string.Format("Exception while executing ExecuteInstrumentRuleEngine"), rulecommE);
+                // A failed job releases the remote it locked (an enable job has already tried).
+                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE") removeService.UnlockRemote(myUserIdentity, deviceJob);
             }
             catch (Exception e)
             {
@@ -341,6 +342,8 @@ namespace Selretec.BusinessWorkflow
                     deviceJobResponse.OutputValue.Add("IdsObjReturnValue", pReturnValue);
                 }
                 Logger.Error(string.Format("Exception while executing ExecuteInstrumentRuleEngine"), e);
+                // A failed job releases the remote it locked (an enable job has already tried).
+                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE") removeService.UnlockRemote(myUserIdentity, deviceJob);
             }
         }
 

@@ -1,12 +1,14 @@
 // Stand-in for a CS-100P / CS-150 / CS-160 / LS-150 / LS-160 light and colour meter on a USB-CDC
 // serial port. It owns a pseudo-terminal linked as COM<n> in a folder, declares the port's device
 // name in COM<n>.name (read by the System.Management stand-in), and answers the packet protocol
-// (and the text command IDR) from the same IDMap files the back end encodes its commands with.
+// (and the text command IDR) from the same IDMap files the back end encodes its commands with;
+// lines on standard input go out as button reports (BTN08).
 //   usage: mono InstrumentStandIn.exe <ProductName> <COMn> [folder] [serial number] [device name]
 using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 namespace InstrumentStandIn
 {
@@ -33,6 +35,15 @@ namespace InstrumentStandIn
             pty.LinkAs(link);
             File.WriteAllText(link + ".name", deviceName + " (" + port + ")");
             Console.WriteLine("{0} serial {1} on {2} -> {3}", product, serial, link, pty.SlavePath);
+
+            // Each line on standard input is sent as a key report of the instrument's buttons, e.g.
+            // BTN08 for the measure button, which remote mode (020 RemoteService) waits for.
+            new Thread(() =>
+            {
+                string line;
+                while ((line = Console.ReadLine()) != null)
+                    pty.Write(Encoding.ASCII.GetBytes(line + "\r\n"));
+            }) { IsBackground = true }.Start();
 
             var framing = new Framing(pty, device);
             while (true)

@@ -91,21 +91,36 @@ namespace Tests.BackEnd
             Assert.Null(filter.Collections);
         }
 
+        static void AssertWaitsFor(object versioningLock, ThreadStart lookup)
+        {
+            var thread = new Thread(lookup);
+            lock (versioningLock)
+            {
+                thread.Start();
+                Assert.False(thread.Join(500));
+            }
+            Assert.True(thread.Join(10000));
+        }
+
         [Fact]
-        public void TenantStoreLookupWaitsForTheVersioningLock()
+        public void TenantLookupsWaitForTheVersioningLock()
         {
             var user = NewUser();
             var probe = new Calibration { TenantId = user.TenantId, UserId = user.UserId };
             CalibrationDALProxy.Get(probe, user);
-            var versioningLock = Loaded("Selretec.DataAccessCore").GetType("Selretec.DataAccessCore.GlobalVariables").GetField("VersioningLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var dataCore = Loaded("Selretec.DataAccessCore");
+            AssertWaitsFor(dataCore.GetType("Selretec.DataAccessCore.GlobalVariables").GetField("VersioningLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null),
+                () => CalibrationDALProxy.Get(probe, user));
 
-            var lookup = new Thread(() => CalibrationDALProxy.Get(probe, user));
-            lock (versioningLock)
-            {
-                lookup.Start();
-                Assert.False(lookup.Join(500));
-            }
-            Assert.True(lookup.Join(10000));
+            // The business tier's own tenant locator, with a container already loaded for a tenant.
+            Selretec.BusinessProxy.LogOutBALProxy.Process(new LogOut { TenantId = user.TenantId, UserName = "nobody" }, null);
+            var businessCore = Loaded("Selretec.BusinessCore");
+            var locator = businessCore.GetType("Selretec.BusinessCore.ServiceLocator");
+            var container = new Container();
+            container.Register<IDecimalPlaceMetaDataDAL, TwoRowDecimalPlaceDAL>();
+            ((ConcurrentDictionary<string, Container>)locator.GetField("AllContainer").GetValue(null))[user.TenantId] = container;
+            AssertWaitsFor(businessCore.GetType("Selretec.BusinessCore.GlobalVariables").GetField("VersioningLock").GetValue(null),
+                () => locator.GetMethod("GetTenantInstance").Invoke(null, new object[] { new TenantTierVersion { TenantId = user.TenantId }, typeof(IDecimalPlaceMetaDataDAL) }));
         }
     }
 }

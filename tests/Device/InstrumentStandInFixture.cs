@@ -45,8 +45,11 @@ namespace Tests.Device
             // The stand-in prints one line once the port is linked, then one for each exchange.
             lock (output)
             {
-                if (output.Count == 0)
-                    Monitor.Wait(output, 30000);
+                if (output.Count == 0 && !Monitor.Wait(output, 30000))
+                {
+                    process.Kill();
+                    throw new InvalidOperationException("the instrument stand-in did not start");
+                }
             }
         }
 
