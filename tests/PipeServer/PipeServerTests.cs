@@ -85,6 +85,9 @@ namespace Tests.PipeServer
 
                         Assert.False(server.IsStopped());
                         Assert.Equal((uint)CommonMeter.REQ_CS150_QUIT_SERVICE, BitConverter.ToUInt32(Send(pipe, CommonMeter.REQ_CS150_QUIT_SERVICE), 4));
+                        // The flag is set just after the reply is queued; Main polls it the same way.
+                        for (int i = 0; i < 50 && !server.IsStopped(); i++)
+                            System.Threading.Thread.Sleep(100);
                         Assert.True(server.IsStopped());
                     }
                 }

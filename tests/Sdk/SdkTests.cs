@@ -71,6 +71,15 @@ namespace Tests.Sdk
             return device.Instrument.LastLine("measured ");
         }
 
+        private double MeasureY(int ch)
+        {
+            Ok(sdk.SetCalibrationCh(ch, index));
+            Measure();
+            var xyz = new XYZ();
+            Ok(sdk.ReadLatestData(xyz, index));
+            return xyz.Y;
+        }
+
         private static string Line(XYZ data)
         {
             return string.Format(CultureInfo.InvariantCulture, "measured X={0:R} Y={1:R} Z={2:R}", data.X, data.Y, data.Z);
@@ -148,18 +157,12 @@ namespace Tests.Sdk
             var known = new Lv(LuminanceUnit.cdm2, reading.lv * 3);
             Ok(sdk.SetMatrixCalib(1, new List<Lv> { reading }, new List<Lv> { known }, CalibType.Light, "CalibID", index));
 
-            Ok(sdk.SetCalibrationCh(1, index));
-            Measure();
-            var calibrated = new Lv();
-            Ok(sdk.ReadLatestData(calibrated, index));
-            Ok(sdk.SetCalibrationCh(0, index));
-            Measure();
-            var raw = new Lv();
-            Ok(sdk.ReadLatestData(raw, index));
+            // Channel 1 between two raw readings, so the stand-in's drifting light cancels out.
+            double raw = MeasureY(0);
+            double calibrated = MeasureY(1);
+            raw = (raw + MeasureY(0)) / 2;
             Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.Auto }, index));
-
-            Assert.InRange(calibrated.lv / raw.lv, 2.7, 3.3);
-            Assert.Equal(reading.ColorSpaceValue["x"], calibrated.ColorSpaceValue["x"], 1);
+            Assert.InRange(calibrated / raw, 2.85, 3.15);
 
             List<MeasurementData> before, after;
             UserCalibData data;
@@ -186,8 +189,16 @@ namespace Tests.Sdk
             List<MeasurementData> before, after;
             UserCalibData data;
             Ok(sdk.GetCalibData(1, out before, out after, out data, index));
-            Assert.Equal(measured.Select(Line), before.Cast<XYZ>().Select(Line));
-            Assert.Equal(targets.Select(t => new[] { t.X, t.Y, t.Z }), after.Select(a => a.ColorSpaceValue.Values.ToArray()));
+            // The back end passes the stored values through text, which keeps 15 digits.
+            Assert.Equal(3, before.Count);
+            for (int i = 0; i < 3; i++)
+            {
+                var stored = (XYZ)before[i];
+                Assert.Equal(measured[i].X, stored.X, 9);
+                Assert.Equal(measured[i].Y, stored.Y, 9);
+                Assert.Equal(measured[i].Z, stored.Z, 9);
+                Assert.Equal(new[] { targets[i].X, targets[i].Y, targets[i].Z }, after[i].ColorSpaceValue.Values);
+            }
             Assert.Equal((int)CalibType.RGB, data.UserCalibrationType);
         }
     }

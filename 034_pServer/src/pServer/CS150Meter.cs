@@ -288,7 +288,7 @@ namespace pServer
        ReturnMessage ret = new ReturnMessage();
 
        /* Store the connected device data. */
-       Dictionary<int, string> myDevices = new Dictionary<int, string>();
+       myDevices = new Dictionary<int, string>();
 
        /* Get the device list. */
        ret = dll.GetDeviceList(out myDevices);
@@ -345,7 +345,7 @@ namespace pServer
        myDevices.Clear();
 
        /* Declare a dictionary to store connected devices. */
-       Dictionary<int, string> myDevices = new Dictionary<int, string>();
+       myDevices = new Dictionary<int, string>();
 
        ret = dll.GetDeviceList(out myDevices);
 
