@@ -47,7 +47,8 @@ namespace Dradevio
             }
             if (users[index] != null)
             {
-                return Result(ErrorDefine.KmSuccess);
+                // The port list may have changed since: start again from the device now at this index.
+                DisConnect(index);
             }
             UserIdentity user = NewUser();
             List<ComPortDetail> ports = GetPorts(user);

@@ -24,6 +24,7 @@ namespace Selretec.CommunicationCore
 
         private static readonly Dictionary<string, object> disposeDictionary = new Dictionary<string, object>();
         private string disposeKey = "SubscriberDisposeObject";
+        private static readonly object pollLock = new object();
 
         private bool isRemoteProcessing = false;
 
@@ -57,6 +58,9 @@ namespace Selretec.CommunicationCore
 
                     subscriberDispose = intervalTimestampedEvent.Subscribe(onNext =>
                     {
+                        // A tick reads the port under the lock that DisableRemote takes, so disabling
+                        // waits for a reading in progress and leaves the port to the next job.
+                        lock (pollLock)
                         try
                         {
                             CommunicationBridge communicationBridge = CommunicationBridge.GetInstance;
@@ -65,9 +69,9 @@ namespace Selretec.CommunicationCore
 
                             string fromConnectionName = remoteCommand.FromConnectionName;
 
-                            // Ticks that arrive after a reply has been relayed do nothing until
-                            // the subscription is disposed.
-                            if (isRemoteProcessing)
+                            // Ticks that arrive after a reply has been relayed, or after this poll was
+                            // disabled, do nothing.
+                            if (isRemoteProcessing || !disposeDictionary.ContainsValue(subscriberDispose))
                             {
                                 return;
                             }
@@ -151,14 +155,17 @@ namespace Selretec.CommunicationCore
         {
                 isRemoteProcessing = false;
 
-                if (disposeDictionary.ContainsKey(disposeKey))
+                lock (pollLock)
                 {
-                    IDisposable subscriberDispose = disposeDictionary[disposeKey] as IDisposable;
+                    if (disposeDictionary.ContainsKey(disposeKey))
+                    {
+                        IDisposable subscriberDispose = disposeDictionary[disposeKey] as IDisposable;
 
-                    subscriberDispose.Dispose();
-                    disposeDictionary.Remove(disposeKey);
+                        subscriberDispose.Dispose();
+                        disposeDictionary.Remove(disposeKey);
 
-                    remoteHubCommAdapter.Disconnect();
+                        remoteHubCommAdapter.Disconnect();
+                    }
                 }
             return remoteCommand;
         }

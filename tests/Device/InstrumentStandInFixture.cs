@@ -30,7 +30,8 @@ namespace Tests.Device
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "InstrumentStandIn.exe"), product, port, Directory.GetCurrentDirectory(), serial))
             {
                 UseShellExecute = false,
-                RedirectStandardOutput = true
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true
             };
             process = Process.Start(start);
             process.OutputDataReceived += (s, e) =>
@@ -57,6 +58,13 @@ namespace Tests.Device
         {
             lock (output)
                 return output.FindLast(l => l != null && l.StartsWith(prefix));
+        }
+
+        /// <summary>Presses a button: the stand-in reports it on the port as a line (e.g. BTN08).</summary>
+        public void Press(string button)
+        {
+            process.StandardInput.WriteLine(button);
+            process.StandardInput.Flush();
         }
 
         public void Dispose()
