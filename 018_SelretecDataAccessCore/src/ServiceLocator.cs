@@ -42,7 +42,10 @@ namespace Selretec.DataAccessCore
         }
         public static object GetInstance(Type serviceType)
         {
-            var flag = HasComponent(SelretecContainer, serviceType);
+            // Checked under the lock: reading the registrations while another thread loads them throws.
+            bool flag;
+            lock (SelretecContainer)
+                flag = HasComponent(SelretecContainer, serviceType);
 
             if (!flag)
             {

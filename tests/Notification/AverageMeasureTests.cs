@@ -25,6 +25,8 @@ namespace Tests.Notification
         private DeviceJobResponse MeasureAverage(string port, string uiGroup, int count, Action<MeasureHubUIAdapter, MeasurementStatus> onStatus)
         {
             var user = new UserIdentity { UserId = "test", TenantId = "test", ComPort = port };
+            // A port that an earlier test left open would keep this one from opening.
+            DeviceHandlerBALProxy.ExecuteJob(new DeviceJob { FunctionalityName = "SIMPLE_DEVICE_DISCONNECT", InputSettings = new Dictionary<string, object>() }, user);
             DeviceHandlerBALProxy.GetComList(new ComList(), user);
             var connect = new DeviceJob { FunctionalityName = "DEVICE_CONNECT", InputSettings = new Dictionary<string, object>() };
             Assert.Null(DeviceHandlerBALProxy.ExecuteJob(connect, user).FailMessage);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 
 namespace Tests.Notification
 {
@@ -10,7 +11,7 @@ namespace Tests.Notification
     /// </summary>
     internal sealed class NotificationHubStandIn : IDisposable
     {
-        private readonly Process process;
+        private Process process;
 
         public NotificationHubStandIn()
         {
@@ -20,9 +21,15 @@ namespace Tests.Notification
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
-            process = Process.Start(start);
-            // The stand-in prints one line once it listens.
-            process.StandardOutput.ReadLine();
+            // The stand-in prints one line once it listens; it exits at once while another test run
+            // on this machine holds the port, so it is started again until that run has finished.
+            for (int i = 0; ; i++)
+            {
+                process = Process.Start(start);
+                if (process.StandardOutput.ReadLine() != null || i == 120)
+                    break;
+                Thread.Sleep(1000);
+            }
         }
 
         public void Dispose()

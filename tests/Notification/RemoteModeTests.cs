@@ -24,6 +24,8 @@ namespace Tests.Notification
             using (var instrument = new InstrumentStandIn("LS-160", "COM61", 20240521))
             {
                 var user = new UserIdentity { UserId = "test", TenantId = "test", ComPort = "COM61" };
+                // A port that an earlier test left open would keep this one from opening.
+                DeviceHandlerBALProxy.ExecuteJob(new DeviceJob { FunctionalityName = "SIMPLE_DEVICE_DISCONNECT", InputSettings = new Dictionary<string, object>() }, user);
                 DeviceHandlerBALProxy.GetComList(new ComList(), user);
                 Assert.Null(DeviceHandlerBALProxy.ExecuteJob(new DeviceJob { FunctionalityName = "DEVICE_CONNECT", InputSettings = new Dictionary<string, object>() }, user).FailMessage);
 

@@ -13,7 +13,7 @@ namespace Tests.Sdk
     public sealed class SdkInstrument : IDisposable
     {
         public readonly LightColorMISDK Sdk = LightColorMISDK.GetInstance();
-        internal readonly InstrumentStandIn Instrument = new InstrumentStandIn("CS-160", "COM61", 61061061);
+        internal readonly InstrumentStandIn Instrument = new InstrumentStandIn("CS-160", "COM81", 81081081);
         public readonly int Index;
 
         public SdkInstrument()
@@ -22,7 +22,7 @@ namespace Tests.Sdk
             {
                 Dictionary<int, string> devices;
                 Assert.Equal(ErrorDefine.KmSuccess, Sdk.GetDeviceList(out devices).errorCode);
-                Index = devices.Single(d => d.Value == "CS-160(61061061)").Key;
+                Index = devices.Single(d => d.Value == "CS-160(81081081)").Key;
                 Assert.Equal(ErrorDefine.KmSuccess, Sdk.Connect(Index).errorCode);
             }
             catch
@@ -213,13 +213,13 @@ namespace Tests.Sdk
             Assert.Equal(CommonError.NotOpenPortErr, sdk.Connect(9).errorCode);
             Assert.Equal(CommonError.NotOpenPortErr, sdk.Measure(9).errorCode);
 
-            var instrument = new InstrumentStandIn("CS-160", "COM62", 62062062);
+            var instrument = new InstrumentStandIn("CS-160", "COM82", 82082082);
             int index;
             try
             {
                 Dictionary<int, string> devices;
                 sdk.GetDeviceList(out devices);
-                index = devices.Single(d => d.Value == "CS-160(62062062)").Key;
+                index = devices.Single(d => d.Value == "CS-160(82082082)").Key;
                 Assert.Equal(ErrorDefine.KmSuccess, sdk.Connect(index).errorCode);
                 // A calibration whose lists do not hold one entry per colour is refused before any job runs.
                 Assert.Equal(CommonError.InputDataCountErr,
