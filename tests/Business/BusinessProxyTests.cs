@@ -6,6 +6,8 @@ using Xunit;
 
 namespace Tests.Business
 {
+    // In the serial collection: it expects no port, and the device tests link theirs meanwhile.
+    [Collection("Serial port")]
     public class BusinessProxyTests
     {
         [Fact]
