@@ -25,7 +25,7 @@ namespace Dradevio
             new[] { "X", "Y", "Z" }, new[] { "Lv", "Dw", "Pe" }, new[] { "Lv" }
         };
 
-        // Calibration slots stored per calibration type (OnePoint, RGB, WRGB).
+        // Calibration slots stored per calibration type (LUV, Sensor, WRGB).
         private static readonly string[][] CalibSlots = { new[] { "W" }, new[] { "R", "G", "B" }, new[] { "W", "R", "G", "B" } };
 
         private readonly UserIdentity[] users = new UserIdentity[10];
@@ -115,6 +115,9 @@ namespace Dradevio
                 info.SoftMinorVersion = Text(output, "SoftMinorVersion");
                 info.SoftFreeVersion = Text(output, "SoftFreeVersion");
                 info.PeriodicCalibrationExpirationDate = Text(output, "PeriodicCalibrationExpirationDate");
+                // Due once the instrument's own date (yyyymmdd) has reached its recommended calibration date.
+                long today = Convert.ToInt64(output["Year"]) * 10000 + Convert.ToInt64(output["Month"]) * 100 + Convert.ToInt64(output["Date"]);
+                info.PeriodicCalibrationWarningStatus = (today >= Convert.ToInt64(output["PeriodicCalibrationRecommendedDate"])).ToString();
             }
             return ret;
         }
@@ -184,7 +187,7 @@ namespace Dradevio
 
         /// <summary>
         /// Stores on channel ch the user calibration that maps the readings in before to the known values in after,
-        /// paired by position: one white point (OnePoint), red, green, blue (RGB), or white, red, green, blue (WRGB).
+        /// paired by position: one white point (LUV), red, green, blue (Sensor), or white, red, green, blue (WRGB).
         /// Lv entries calibrate luminance only; an Lv without chromaticity takes that of its reading.
         /// </summary>
         public ReturnMessage SetMatrixCalib<T>(int ch, List<T> before, List<T> after, CalibType type, string calibId, int index = 0)
@@ -231,7 +234,7 @@ namespace Dradevio
             data.UserCalibrationType = Convert.ToInt32(output["UserCalibrationType"]);
             data.UserCalibrationDataName = Text(output, "UserCalibrationDataName");
             int colorSpace = Convert.ToInt32(output["UserCalibrationMasterColorSpace"]);
-            LuminanceUnit unit = output.ContainsKey("LuminanceUnit") ? (LuminanceUnit)Convert.ToInt32(output["LuminanceUnit"]) : LuminanceUnit.cdm2;
+            LuminanceUnit unit = output.ContainsKey("LuminanceUnit") ? (LuminanceUnit)Convert.ToInt32(output["LuminanceUnit"]) : LuminanceUnit.Cdm2;
             foreach (string slot in CalibSlots[data.UserCalibrationType])
             {
                 before.Add(Entry(output["UserCalibrationMeasData" + slot], colorSpace, unit));
@@ -451,7 +454,7 @@ namespace Dradevio
             {
                 input["SampleDataNo"] = dataNumber.Value;
             }
-            LuminanceUnit unit = LuminanceUnit.cdm2;
+            LuminanceUnit unit = LuminanceUnit.Cdm2;
             ReturnMessage ret;
             if (colorSpace != 3)
             {
@@ -509,7 +512,7 @@ namespace Dradevio
                 return new[] { xyz.X, xyz.Y, xyz.Z };
             }
             var lv = (Lv)data;
-            double cd = lv.unit == LuminanceUnit.cdm2 ? lv.lv : ConvertLuminanceUnit.ConvertFlToCd(lv.lv);
+            double cd = lv.unit == LuminanceUnit.Cdm2 ? lv.lv : ConvertLuminanceUnit.ConvertFlToCd(lv.lv);
             if (colorSpace == 5)
             {
                 return new[] { cd, 0.0, 0.0 };

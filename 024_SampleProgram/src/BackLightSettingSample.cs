@@ -18,7 +18,7 @@ namespace SampleProgram
                 Console.WriteLine("Error in Connect(): {0}", res.errorCode);
                 return;
             }
-            BackLightMode onoff = BackLightMode.On;
+            BackLightMode onoff = BackLightMode.ON;
             res = lightcolor.SetBackLightOnOff(onoff, 0);
             if (res.errorCode != ErrorDefine.KmSuccess)
             {
@@ -27,7 +27,7 @@ namespace SampleProgram
             }
             // Holds the backlight on long enough to be seen before it is switched off.
             System.Threading.Thread.Sleep(2000);
-            onoff = BackLightMode.Off;
+            onoff = BackLightMode.OFF;
             res = lightcolor.SetBackLightOnOff(onoff, 0);
             if (res.errorCode != ErrorDefine.KmSuccess)
             {

@@ -16,7 +16,7 @@ namespace SampleProgram
             // Sets Auto mode, reads the setting back, then switches to a 1.5 manual time; each
             // failure returns before disconnecting.
             MeasurementTime measTime = new MeasurementTime();
-            measTime.MeasTimeMode = MeasTimeMode.Auto;
+            measTime.MeasTimeMode = MeasTimeMode.AutoMeasurementTime;
             res = lightcolor.SetMeasurementTime(measTime, 0);
             if (res.errorCode != ErrorDefine.KmSuccess)
             {
@@ -31,7 +31,7 @@ namespace SampleProgram
                 return;
             }
             Console.WriteLine("MeasTimeMode:{0}", measTime2.MeasTimeMode);
-            measTime.MeasTimeMode = MeasTimeMode.Manual;
+            measTime.MeasTimeMode = MeasTimeMode.ManualMeasurementTime;
             // The manual time is set only together with Manual mode; in Auto mode it is left
             // unset.
             measTime.ManualMeasurementTime = 1.5;

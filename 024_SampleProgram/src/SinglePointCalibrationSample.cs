@@ -56,9 +56,9 @@ namespace SampleProgram
             beforeCalibrationMeasurement.Add(beforeCalib);
             List<Lv> afterCalibrationMeasurement = new List<Lv>();
             // The target luminance is 110 cd/m².
-            Lv afterData = new Lv(LuminanceUnit.cdm2, 110.0);
+            Lv afterData = new Lv(LuminanceUnit.Cdm2, 110.0);
             afterCalibrationMeasurement.Add(afterData);
-            CalibType type = CalibType.Light;
+            CalibType type = CalibType.LUV;
             string calibID = "CalibID";
             int ch = 1;
             res = lightcolor.SetMatrixCalib(ch, 

@@ -426,7 +426,7 @@ namespace Selretec.Instrument.CS100P
                 },
                 {
                     "GET_DEVICE_INFO",new List<string>(){
-                        "SerialNo","ProductName","ProductCode","VariationCode","SoftMajorVersion","SoftMinorVersion","SoftFreeVersion","FactoryCalibration_Year","FactoryCalibration_Month","FactoryCalibration_Date","FactoryCalibration_Hour","FactoryCalibration_Minute","FactoryCalibration_Second","PeriodicCalibrationExpirationDate","Year","Month","Date","Hour","Minute","Second"}
+                        "SerialNo","ProductName","ProductCode","VariationCode","SoftMajorVersion","SoftMinorVersion","SoftFreeVersion","FactoryCalibration_Year","FactoryCalibration_Month","FactoryCalibration_Date","FactoryCalibration_Hour","FactoryCalibration_Minute","FactoryCalibration_Second","PeriodicCalibrationRecommendedDate","PeriodicCalibrationExpirationDate","Year","Month","Date","Hour","Minute","Second"}
                 },
             };
     }

@@ -45,7 +45,7 @@ namespace LS160Appplication
                         return;
                     }
 
-                } while (status == MeasStatus.MEASURING);
+                } while (status == MeasStatus.Measuring);
 
                 // The unit is set before reading so that the value comes back in CurrentUnits. The
                 // instrument keeps this unit afterwards.

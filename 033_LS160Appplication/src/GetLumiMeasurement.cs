@@ -16,9 +16,9 @@ namespace LS160Appplication
 
             // 0 selects fL; any other value, including negatives, selects cd/m2.
             if (Units == 0)
-                unit = LuminanceUnit.fL;
+                unit = LuminanceUnit.Fl;
             else
-                unit = LuminanceUnit.cdm2;
+                unit = LuminanceUnit.Cdm2;
             
             result = theInstance.Connect();
             if (result.errorCode != ErrorDefine.KmSuccess)

@@ -85,7 +85,7 @@ namespace LS160Appplication
                                 return;
                             }
 
-                        } while (status == MeasStatus.MEASURING);
+                        } while (status == MeasStatus.Measuring);
 
                         // The unit is set again on every pass, after the measurement has finished
                         // and before the data is read, so the value comes back in CurrentUnits.

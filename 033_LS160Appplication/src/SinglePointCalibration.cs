@@ -51,7 +51,7 @@ namespace LS160Appplication
 
             // The unit and zero value are placeholders for ReadLatestData to fill; the target
             // below is built in cd/m2 too, so both lists share one unit.
-            Lv measurement = new Lv(LuminanceUnit.cdm2, 0.0);
+            Lv measurement = new Lv(LuminanceUnit.Cdm2, 0.0);
             result = theInstance.ReadLatestData(measurement);
             if (result.errorCode != ErrorDefine.KmSuccess) {  
                 System.Console.WriteLine("Error in ReadLatestData(): {0}", result.errorCode);
@@ -61,7 +61,7 @@ namespace LS160Appplication
             // Each list holds one entry, which is what makes this a single-point calibration; the
             // lists pair up by index.
             List<Lv> measurementList = new List<Lv>() { measurement };
-            List<Lv> targetList = new List<Lv>() { new Lv(LuminanceUnit.cdm2, KnownLuminance)};
+            List<Lv> targetList = new List<Lv>() { new Lv(LuminanceUnit.Cdm2, KnownLuminance)};
 
             CalibType type = CalibType.LUV;
             // The stored comment is built from the channel, so channel 3 is labelled "UserCal3".
@@ -97,7 +97,7 @@ namespace LS160Appplication
             }
             while (currStatus == MeasStatus.Measuring);
 
-            Lv postCaliMeasurement = new Lv(LuminanceUnit.cdm2, 0.0);
+            Lv postCaliMeasurement = new Lv(LuminanceUnit.Cdm2, 0.0);
             result = theInstance.ReadLatestData(postCaliMeasurement);
             if (result.errorCode != ErrorDefine.KmSuccess) {  
                 System.Console.WriteLine("Error in ReadLatestData(): {0}", result.errorCode);

@@ -67,25 +67,7 @@ namespace CalPlatformExample
             string text = CalXML_Writer.GetXmlString(encrypted);
             Console.WriteLine("Read back: {0} characters, device key {1}", text.Length, CalXML_Writer.GetSerializedData<MetersRoot>(encrypted).Device[0].Key);
 
-            // 5. Devices through the factory source: the source draws, the meter reads.
-            var factory = new COM_HardwareFactorySource();
-            using (ICalSource source = factory.GetSource(new SourceInitObject(sourceInfo.Key, 1, sourceInfo)))
-            using (ICalMeter meter = factory.GetMeter(1001, meterInfo))
-            using (ICalDisplay display = factory.GetDisplay(new DisplayInitObject(displayInfo.Key, 1, displayInfo)))
-            {
-                source.SetRange(true);
-                foreach (int level in new[] { 235, 126 })
-                {
-                    source.CommandRGB(level, level, level, false, 10);
-                    meter.ReadXYZ(0);
-                    Console.WriteLine("Meter {0} at level {1}: X={2:F2} Y={3:F2} Z={4:F2} (licensed: {5})", meter.Name, level, meter.X, meter.Y, meter.Z, meter.IsLicensed);
-                }
-                display.SetRGB(128, 99.5, 100, 100.5, true);
-                Console.WriteLine("Display {0}: {1}/{2} controls, 1D point 128 = {3}/{4}/{5}, licensed: {6}", display.Name, display.RGB, display.Gamut,
-                    display.GetRed(128), display.GetGreen(128), display.GetBlue(128), display.LicenseClient());
-            }
-
-            // 6. Spline ramp: a red-only ramp through three 8-bit points.
+            // 5. Spline ramp: a red-only ramp through three 8-bit points.
             IInterpolation red, green, blue;
             Splines.SetupRampWithAnchors(new List<double> { 16, 128, 235 }, new List<double> { 10, 50, 100 }, new List<double> { 40, 40, 40 }, new List<double> { 60, 60, 60 },
                 true, false, false, 0, 0, out red, out green, out blue);

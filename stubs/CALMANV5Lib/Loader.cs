@@ -1,19 +1,16 @@
-// Stand-in for the Loader coclass of the CALMANV5Lib COM server (the maker's licence loader).
-// It is the licence check, so it always refuses: LoadV4 never succeeds, no licence is ever
-// added or reported, and every other call answers as a loader that holds no loaded licence.
+// Plain stand-in for the Loader coclass of the maker's COM server, as 002_CalWinCOM calls it.
+// No device is behind it. Loader is the licence check and always refuses: LoadV4 never succeeds,
+// no licence is ever added or reported, and every other call returns a plain default.
 namespace CALMANV5Lib
 {
     public class Loader
     {
-        /// <summary>Error code returned by LoadV4: no licence could be loaded.</summary>
-        public const int ErrorNotLicensed = -1;
+        public void SetRuntime(uint secondsSince2000) { }
 
-        private uint runtime;
-        private int logLevel;
-
-        public void SetRuntime(uint secondsSince2000) { runtime = secondsSince2000; }
-
-        public int LoadV4(string path, string user) { return ErrorNotLicensed; }
+        /// <summary>
+        /// Always -1: no licence could be loaded.
+        /// </summary>
+        public int LoadV4(string path, string user) { return -1; }
 
         public uint get_StartCounter(out string timestamp) { timestamp = ""; return 0; }
         public uint get_EndCounter(out string timestamp) { timestamp = ""; return 0; }
@@ -37,7 +34,7 @@ namespace CALMANV5Lib
         public string LicenseDevices { get { return ""; } }
         public string ClientLicenses { get { return ""; } }
 
-        public int LogLevel { get { return logLevel; } }
+        public int LogLevel { get { return 0; } }
         public int SetLogLevel(int level) { return 0; }
         public void WriteLog(string device, string message) { }
         public void WriteLogError(string device, string message) { }

@@ -8,6 +8,7 @@
  * dominant (or negative complementary) wavelength and excitation purity against the equal-energy
  * white; and Calc_Invert back to XYZ from each of those pairs. The spectral path is not here.
  */
+#include <float.h>
 #include <math.h>
 #include <string.h>
 
@@ -101,6 +102,7 @@ static void cct_duv(double u, double v, double *t, double *duv)
         if (dist2_to_planck(u, v, exp(c)) < dist2_to_planck(u, v, exp(d))) b = d; else a = c;
     }
     *t = exp((a + b) / 2);
+    if (*t < 1000.0 || *t > 100000.0) { *t = *duv = FLT_MAX; return; }  /* outside the range: no value */
     planck_uv(*t, &pu, &pv);
     planck_normal(*t, &nu, &nv);
     *duv = sqrt(dist2_to_planck(u, v, *t));

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Selretec.BusinessProxy;
+using Selretec.Rest.DTO;
 using Tests.Device;
 using Xunit;
 
@@ -62,6 +65,19 @@ namespace Tests.LS160
             }
         }
 
+        private static void SetRecommendedCalibrationDate(uint yyyymmdd)
+        {
+            var user = new UserIdentity { UserId = "test", TenantId = "test", ComPort = "COM58" };
+            // An earlier test's port may still be open in this process.
+            DeviceHandlerBALProxy.ExecuteJob(new DeviceJob { FunctionalityName = "SIMPLE_DEVICE_DISCONNECT", InputSettings = new Dictionary<string, object>() }, user);
+            foreach (string job in new[] { "DEVICE_CONNECT", "SET_MAINTENANCE_INFO", "DEVICE_DISCONNECT" })
+            {
+                var input = new Dictionary<string, object> { { "PeriodicCalibrationRecommendedDate", yyyymmdd } };
+                DeviceJobResponse response = DeviceHandlerBALProxy.ExecuteJob(new DeviceJob { FunctionalityName = job, InputSettings = input }, user);
+                Assert.True(string.IsNullOrEmpty(response.FailMessage), response.FailMessage);
+            }
+        }
+
         private static double Number(string line)
         {
             return double.Parse(Regex.Match(line, "^(?:Measurement = )?([-0-9.Ee+]+)_?$").Groups[1].Value);
@@ -108,6 +124,12 @@ namespace Tests.LS160
             Assert.Equal(7, info.Length);
             Assert.Equal("Product Name: LS-160_", info[0]);
             Assert.Equal("Serial Number: 16000160_", info[1]);
+
+            // The calibration service is due once the instrument's date reaches the recommended date that the back end writes.
+            SetRecommendedCalibrationDate(20000101);
+            Assert.Equal("Needs Periodic Calibration Service: True_", Run(5)[6]);
+            SetRecommendedCalibrationDate(20991231);
+            Assert.Equal("Needs Periodic Calibration Service: False_", Run(5)[6]);
             Assert.Matches("^SDK Ver: [0-9.]+_$", Run(26).Single());
         }
 
@@ -123,15 +145,15 @@ namespace Tests.LS160
         public void SetsAndReadsBackAModeSetting()
         {
             // The Set command prints what it sent.
-            Assert.Equal("Peak/Valley Setting: Valley_", Run(16, 2).Single());
-            Assert.Equal("Peak/Valley Setting: Valley_", Run(15).Single());
+            Assert.Equal("Peak/Valley Setting: VALLEY_", Run(16, 2).Single());
+            Assert.Equal("Peak/Valley Setting: VALLEY_", Run(15).Single());
         }
 
         [Fact]
         public void SetsAndReadsBackAValueWithItsMode()
         {
             Assert.Empty(Run(12, 2.5, 0));
-            Assert.Equal(new[] { "Manual Measurement Time: 2.5_", "Meas Time Mode: Manual_" }, Run(11));
+            Assert.Equal(new[] { "Manual Measurement Time: 2.5_", "Meas Time Mode: ManualMeasurementTime_" }, Run(11));
         }
 
         [Theory]

@@ -123,45 +123,45 @@ namespace Tests.Sdk
         public void BackLightIsSwitchedOnAndOff()
         {
             BackLightMode mode;
-            Ok(sdk.SetBackLightOnOff(BackLightMode.On, index));
+            Ok(sdk.SetBackLightOnOff(BackLightMode.ON, index));
             Ok(sdk.GetBackLightOnOff(out mode, index));
-            Assert.Equal(BackLightMode.On, mode);
-            Ok(sdk.SetBackLightOnOff(BackLightMode.Off, index));
+            Assert.Equal(BackLightMode.ON, mode);
+            Ok(sdk.SetBackLightOnOff(BackLightMode.OFF, index));
             Ok(sdk.GetBackLightOnOff(out mode, index));
-            Assert.Equal(BackLightMode.Off, mode);
+            Assert.Equal(BackLightMode.OFF, mode);
         }
 
         [Fact]
         public void MeasurementTimeIsSetAndReadBack()
         {
             MeasurementTime time;
-            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.Manual, ManualMeasurementTime = 1.5 }, index));
+            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.ManualMeasurementTime, ManualMeasurementTime = 1.5 }, index));
             Ok(sdk.GetMeasurementTime(out time, index));
-            Assert.Equal(MeasTimeMode.Manual, time.MeasTimeMode);
+            Assert.Equal(MeasTimeMode.ManualMeasurementTime, time.MeasTimeMode);
             Assert.Equal(1.5, time.ManualMeasurementTime);
 
-            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.Auto }, index));
+            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.AutoMeasurementTime }, index));
             Ok(sdk.GetMeasurementTime(out time, index));
-            Assert.Equal(MeasTimeMode.Auto, time.MeasTimeMode);
+            Assert.Equal(MeasTimeMode.AutoMeasurementTime, time.MeasTimeMode);
         }
 
         [Fact]
         public void SinglePointCalibrationScalesTheReadingOnItsChannelByTheKnownValue()
         {
             // Short measurements, so the stand-in's drifting light barely moves between two readings.
-            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.Manual, ManualMeasurementTime = 0.1 }, index));
+            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.ManualMeasurementTime, ManualMeasurementTime = 0.1 }, index));
             Ok(sdk.SetCalibrationCh(0, index));
             Measure();
             var reading = new Lv();
             Ok(sdk.ReadLatestData(reading, index));
-            var known = new Lv(LuminanceUnit.cdm2, reading.lv * 3);
-            Ok(sdk.SetMatrixCalib(1, new List<Lv> { reading }, new List<Lv> { known }, CalibType.Light, "CalibID", index));
+            var known = new Lv(LuminanceUnit.Cdm2, reading.lv * 3);
+            Ok(sdk.SetMatrixCalib(1, new List<Lv> { reading }, new List<Lv> { known }, CalibType.LUV, "CalibID", index));
 
             // Channel 1 between two raw readings, so the stand-in's drifting light cancels out.
             double raw = MeasureY(0);
             double calibrated = MeasureY(1);
             raw = (raw + MeasureY(0)) / 2;
-            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.Auto }, index));
+            Ok(sdk.SetMeasurementTime(new MeasurementTime { MeasTimeMode = MeasTimeMode.AutoMeasurementTime }, index));
             Assert.InRange(calibrated / raw, 2.85, 3.15);
 
             List<MeasurementData> before, after;
@@ -199,7 +199,7 @@ namespace Tests.Sdk
                 Assert.Equal(measured[i].Z, stored.Z, 9);
                 Assert.Equal(new[] { targets[i].X, targets[i].Y, targets[i].Z }, after[i].ColorSpaceValue.Values);
             }
-            Assert.Equal((int)CalibType.RGB, data.UserCalibrationType);
+            Assert.Equal((int)CalibType.Sensor, data.UserCalibrationType);
         }
     }
 
@@ -223,7 +223,7 @@ namespace Tests.Sdk
                 Assert.Equal(ErrorDefine.KmSuccess, sdk.Connect(index).errorCode);
                 // A calibration whose lists do not hold one entry per colour is refused before any job runs.
                 Assert.Equal(CommonError.InputDataCountErr,
-                    sdk.SetMatrixCalib(1, new List<XYZ> { new XYZ() }, new List<XYZ> { new XYZ() }, CalibType.RGB, "id", index).errorCode);
+                    sdk.SetMatrixCalib(1, new List<XYZ> { new XYZ() }, new List<XYZ> { new XYZ() }, CalibType.Sensor, "id", index).errorCode);
             }
             finally
             {

@@ -13,12 +13,11 @@ namespace Cal.CalDB.SQLite
         const int SQLITE_NOTADB = 26;
 
         private readonly string connectionString;
-        private readonly IDB_Localizer localizer;
 
         public CalDB_SQLite_Source(string filePath, IDB_Localizer localizer)
         {
-            connectionString = new SqliteConnectionStringBuilder { DataSource = filePath, Mode = SqliteOpenMode.ReadWrite }.ToString();
-            this.localizer = localizer;
+            // Unpooled, so a refused file's handle is closed at once and the file can be deleted.
+            connectionString = new SqliteConnectionStringBuilder { DataSource = filePath, Mode = SqliteOpenMode.ReadWrite, Pooling = false }.ToString();
 
             try
             {

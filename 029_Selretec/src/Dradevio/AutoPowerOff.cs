@@ -9,15 +9,11 @@ namespace Dradevio
         /// <summary>
         /// Disable
         /// </summary>
-        Off = 0x00,
+        OFF = 0x00,
 
         /// <summary>
         /// Enable
         /// </summary>
-        On = 0x01,
-
-        // Other names the SDK's callers use for the same values.
-        ON = On,
-        OFF = Off,
+        ON = 0x01
     }
 }

@@ -1,7 +1,7 @@
 namespace Dradevio
 {
     /// <summary>
-    /// The member names are upper case, OFF and ON, unlike the Off and On used in the other toggle
+    /// None is 0 (disabled) and Custom is 1 (enabled), unlike the OFF and ON used in the other toggle
     /// enums.
     /// </summary>
     public enum CCFMode : int
@@ -9,15 +9,11 @@ namespace Dradevio
         /// <summary>
         /// Disable
         /// </summary>
-        OFF = 0x00,
+        None = 0x00,
 
         /// <summary>
         /// Enable
         /// </summary>
-        ON = 0x01,
-
-        // Other names the SDK's callers use for the same values.
-        Custom = ON,
-        None = OFF,
+        Custom = 0x01
     }
 }

@@ -5,13 +5,8 @@ namespace Dradevio
     /// </summary>
     public enum CalibType : int
     {
-        OnePoint = 0,
-        RGB = 1,
-        WRGB = 2,
-
-        // Other names the SDK's callers use for the same values.
-        Light = OnePoint,
-        LUV = OnePoint,
-        Sensor = RGB,
+        LUV = 0,
+        Sensor = 1,
+        WRGB = 2
     }
 }

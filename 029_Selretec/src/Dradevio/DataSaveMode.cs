@@ -6,9 +6,6 @@ namespace Dradevio
     public enum DataSaveMode : int
     {
         AutoSave = 0,
-        ManuSave = 1,
-
-        // Other names the SDK's callers use for the same values.
-        PC = ManuSave,
+        ManuSave = 1
     }
 }

@@ -8,17 +8,13 @@ namespace Dradevio
         /// <summary>
         /// cdm2
         /// </summary>
-        cdm2 = 0x00,
+        Cdm2 = 0x00,
 
         /// <summary>
         /// FtL: footlambert
         /// FL: foot lambert
         /// fL: footlambert
         /// </summary>
-        Fl = 0x01,
-
-        // Other names the SDK's callers use for the same values.
-        Cdm2 = cdm2,
-        fL = Fl,
+        Fl = 0x01
     }
 }

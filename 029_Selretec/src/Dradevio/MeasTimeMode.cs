@@ -1,15 +1,11 @@
 namespace Dradevio
 {
     /// <summary>
-    /// Auto is 0 and is the default.
+    /// AutoMeasurementTime is 0 and is the default.
     /// </summary>
     public enum MeasTimeMode : int
     {
-        Auto = 0x00,
-        Manual = 0x01,
-
-        // Other names the SDK's callers use for the same values.
-        AutoMeasurementTime = Auto,
-        ManualMeasurementTime = Manual,
+        AutoMeasurementTime = 0x00,
+        ManualMeasurementTime = 0x01
     }
 }

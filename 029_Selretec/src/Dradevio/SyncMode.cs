@@ -1,24 +1,23 @@
 namespace Dradevio
 {
     /// <summary>
-    /// Async is 0 and is the default.
+    /// Non_Synchronous is 0 and is the default.
     /// </summary>
     public enum SyncMode : int
     {
         /// <summary>
         /// Async
         /// </summary>
-        Async = 0x00,
+        Non_Synchronous = 0x00,
 
         /// <summary>
         /// Sync
         /// </summary>
-        Sync = 0x01,
+        INTERNAL = 0x01,
 
-        // Other names the SDK's callers use for the same values.
-        Non_Synchronous = Async,
-        Fixed = Sync,
-        INTERNAL = Sync,
-        EXTERNAL = 0x02,
+        /// <summary>
+        /// External sync
+        /// </summary>
+        EXTERNAL = 0x02
     }
 }

@@ -174,15 +174,15 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
 
        ReturnMessage ret = new ReturnMessage();
-       BackLightMode bklight = BackLightMode.On;
+       BackLightMode bklight = BackLightMode.ON;
 
        if (On)
        {
-         bklight = BackLightMode.On;
+         bklight = BackLightMode.ON;
        }
        else
        {
-         bklight = BackLightMode.Off;
+         bklight = BackLightMode.OFF;
        }
        ret = dll.SetBackLightOnOff(bklight, comport);
 
@@ -196,7 +196,7 @@ namespace pServer
        ReturnMessage ret = new ReturnMessage();
        MeasurementTime meastime = new MeasurementTime();
 
-       meastime.MeasTimeMode = MeasTimeMode.Manual;
+       meastime.MeasTimeMode = MeasTimeMode.ManualMeasurementTime;
        meastime.ManualMeasurementTime = time;
 
        ret = dll.SetMeasurementTime(meastime, comport);
@@ -224,7 +224,7 @@ namespace pServer
        ReturnMessage ret = new ReturnMessage();
        MeasurementTime meastime = new MeasurementTime();
 
-       meastime.MeasTimeMode = MeasTimeMode.Auto;
+       meastime.MeasTimeMode = MeasTimeMode.AutoMeasurementTime;
 
        ret = dll.SetMeasurementTime(meastime, comport);
 
@@ -415,7 +415,7 @@ namespace pServer
        MeasurementFrequency freq = new MeasurementFrequency();
        if (syncmode == 0)  // fixed mode
        {
-         freq.SyncMode = SyncMode.Fixed;
+         freq.SyncMode = SyncMode.INTERNAL;
        }
        else
        {
@@ -435,7 +435,7 @@ namespace pServer
 
        ret = dll.GetSyncMode(out freq, comport);
        frequency = freq.Frequency;
-       if (freq.SyncMode == SyncMode.Fixed)
+       if (freq.SyncMode == SyncMode.INTERNAL)
        {
          syncmode = 0;  // fixed;
        }
@@ -495,7 +495,7 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
        ReturnMessage ret = new ReturnMessage();
 
-       DataSaveMode datatype = DataSaveMode.PC;
+       DataSaveMode datatype = DataSaveMode.ManuSave;
        ret = dll.GetDataSaveMode(out datatype, comport);
        mode = (int)datatype;
         
@@ -507,7 +507,7 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
        ReturnMessage ret = new ReturnMessage();
 
-       DataSaveMode datatype = DataSaveMode.PC;
+       DataSaveMode datatype = DataSaveMode.ManuSave;
 
        datatype = (DataSaveMode)mode;
 
@@ -521,7 +521,7 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
        ReturnMessage ret = new ReturnMessage();
 
-       CloseUpLensType lens = CloseUpLensType.Off;
+       CloseUpLensType lens = CloseUpLensType.LARGE;
        lens = (CloseUpLensType)type;
 
        ret = dll.SetCloseUpLens(lens, comport);
@@ -534,7 +534,7 @@ namespace pServer
        LightColorMISDK dll = LightColorMISDK.GetInstance();
        ReturnMessage ret = new ReturnMessage();
 
-       CloseUpLensType lens = CloseUpLensType.Off;
+       CloseUpLensType lens = CloseUpLensType.LARGE;
        ret = dll.GetCloseUpLens(out lens, comport);
        type = (int)lens;
 
