@@ -83,7 +83,10 @@ namespace Dradevio
             return ret;
         }
 
-        /// <summary>Lists the instruments found on the COM ports: key = the index Connect takes, value = "code(serial)".</summary>
+        /// <summary>
+        /// Lists the instruments found on the COM ports: key = the index Connect takes, value =
+        /// "code(serial)".
+        /// </summary>
         public ReturnMessage GetDeviceList(out Dictionary<int, string> devices)
         {
             devices = new Dictionary<int, string>();
@@ -141,7 +144,9 @@ namespace Dradevio
             return ret;
         }
 
-        /// <summary>Fills the passed Lv (in the instrument's luminance unit) or XYZ with the latest reading.</summary>
+        /// <summary>
+        /// Fills the passed Lv (in the instrument's luminance unit) or XYZ with the latest reading.
+        /// </summary>
         public ReturnMessage ReadLatestData(MeasurementData data, int index = 0)
         {
             return ReadData(index, FunctionalityConstant.READ_LATEST_DATA, data, null);
@@ -160,13 +165,17 @@ namespace Dradevio
             return ret;
         }
 
-        /// <summary>Fills data with stored sample dataNumber (1-based).</summary>
+        /// <summary>
+        /// Fills data with stored sample dataNumber (1-based).
+        /// </summary>
         public ReturnMessage ReadSampleData(int dataNumber, MeasurementData data, int index = 0)
         {
             return ReadData(index, FunctionalityConstant.READ_SAMPLE_DATA, data, dataNumber);
         }
 
-        /// <summary>Deletes stored sample dataNumber, or all of them for Target.All (-1).</summary>
+        /// <summary>
+        /// Deletes stored sample dataNumber, or all of them for Target.All (-1).
+        /// </summary>
         public ReturnMessage DeleteSampleData(int dataNumber, int index = 0)
         {
             return Set(index, FunctionalityConstant.DELETE_SAMPLE_DATA, "SampleDataNo", dataNumber);
@@ -219,7 +228,10 @@ namespace Dradevio
             return Execute(user, FunctionalityConstant.CALC_AND_SET_COLOR_VALUE_CALIB_COEF, input, out output);
         }
 
-        /// <summary>Reads back the readings (before) and known values (after) stored on calibration channel ch.</summary>
+        /// <summary>
+        /// Reads back the readings (before) and known values (after) stored on calibration channel
+        /// ch.
+        /// </summary>
         public ReturnMessage GetCalibData(int ch, out List<MeasurementData> before, out List<MeasurementData> after, out UserCalibData data, int index = 0)
         {
             before = new List<MeasurementData>();
@@ -389,7 +401,9 @@ namespace Dradevio
             return ret;
         }
 
-        /// <summary>Sets the instrument clock (years 2000-2255: the instrument keeps the year from 2000).</summary>
+        /// <summary>
+        /// Sets the instrument clock (years 2000-2255: the instrument keeps the year from 2000).
+        /// </summary>
         public ReturnMessage SetDateTime(DateTime dateTime, int index = 0)
         {
             var input = Input("Year", dateTime.Year);
@@ -569,7 +583,10 @@ namespace Dradevio
             return user == null ? Result(CommonError.NotOpenPortErr) : Execute(user, functionality, input, out output);
         }
 
-        /// <summary>Runs one device job and maps its response: an ER1/ER2 reply, a port that fails or a device that does not answer, any other failure.</summary>
+        /// <summary>
+        /// Runs one device job and maps its response: an ER1/ER2 reply, a port that fails or a
+        /// device that does not answer, any other failure.
+        /// </summary>
         private static ReturnMessage Execute(UserIdentity user, string functionality, Dictionary<string, object> input, out Dictionary<string, object> output)
         {
             output = null;

@@ -4,26 +4,35 @@ using Selretec.Constants;
 
 namespace Dradevio
 {
-    /// <summary>Result of every SDK call; errorCode is ErrorDefine.KmSuccess or a CommonError code.</summary>
+    /// <summary>
+    /// Result of every SDK call; errorCode is ErrorDefine.KmSuccess or a CommonError code.
+    /// </summary>
     public class ReturnMessage
     {
         public int errorCode;
     }
 
-    /// <summary>SDK result codes, in the numbering of CommonError.</summary>
+    /// <summary>
+    /// SDK result codes, in the numbering of CommonError.
+    /// </summary>
     public static class ErrorDefine
     {
         public const int KmSuccess = CommonError.OK;
         public const int ErGetFailed = CommonError.NoReceiveDataErr;
     }
 
-    /// <summary>One reading or calibration entry; ColorSpaceValue holds its colour values by name (Lv, x, y, X, Y, Z, ...).</summary>
+    /// <summary>
+    /// One reading or calibration entry; ColorSpaceValue holds its colour values by name (Lv, x, y,
+    /// X, Y, Z, ...).
+    /// </summary>
     public class MeasurementData
     {
         public Dictionary<string, double> ColorSpaceValue = new Dictionary<string, double>();
     }
 
-    /// <summary>A luminance reading in the unit it carries.</summary>
+    /// <summary>
+    /// A luminance reading in the unit it carries.
+    /// </summary>
     public class Lv : MeasurementData
     {
         public LuminanceUnit unit;
@@ -41,7 +50,9 @@ namespace Dradevio
         }
     }
 
-    /// <summary>A tristimulus reading.</summary>
+    /// <summary>
+    /// A tristimulus reading.
+    /// </summary>
     public class XYZ : MeasurementData
     {
         public double X;

@@ -1,4 +1,4 @@
-// Tenant stores, loaded per tenant from the DLL that TenantStorageDllName names (008 DummyDAL). Flat: the loader registers each class under its first interface.
+// Tenant stores, loaded per tenant from the DLL that TenantStorageDllName names (Selretec.DummyDAL). Flat: the loader registers each class under its first interface.
 using System.Collections.Generic;
 using Selretec.Rest.DTO;
 using ServiceStack.OrmLite;

@@ -1,4 +1,4 @@
-// Data-access services, loaded by the 027 proxies from Selretec.DataAccessCore.dll (018). Flat: the proxy registers each class under its last interface.
+// Data-access services, loaded by the Selretec.DataAccessProxy proxies from Selretec.DataAccessCore.dll. Flat: the proxy registers each class under its last interface.
 using System.Collections.Generic;
 using Selretec.Rest.DTO;
 

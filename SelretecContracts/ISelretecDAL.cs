@@ -1,4 +1,4 @@
-// Central stores, loaded from the DLL that ActiveStorage names (019 TelroLor). Flat: the loader registers each class under its first interface.
+// Central stores, loaded from the DLL that ActiveStorage names (Selretec.TelroLor). Flat: the loader registers each class under its first interface.
 using System.Collections.Generic;
 using Selretec.Rest.DTO;
 using ServiceStack.OrmLite;

@@ -264,7 +264,10 @@ namespace Selretec.BusinessCore
             userInstrumentStatus.InstrumentStatus.Add("IDS_SPECULARCOMPONENT", string.Empty);
             userInstrumentStatus.InstrumentStatus.Add("IDS_UVTYPE", string.Empty);
             userInstrumentStatus.InstrumentStatus.Add("IDS_MEASURECONDITION", string.Empty);
-            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_INSTRUMENTSTATUS", userInstrumentStatus);
+            lock (startUpResponse.OutputValue)
+            {
+                startUpResponse.OutputValue.Add("IDS_OBJ_INSTRUMENTSTATUS", userInstrumentStatus);
+            }
         }
 
         private void LoadRemoteSetting(StartUpResponse startUpResponse)
@@ -291,7 +294,10 @@ namespace Selretec.BusinessCore
             {
                 rorCommand.IsRemoteEnable = false;
             }
-            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_REMOTECOMMAND", rorCommand);
+            lock (startUpResponse.OutputValue)
+            {
+                startUpResponse.OutputValue.Add("IDS_OBJ_REMOTECOMMAND", rorCommand);
+            }
 
         }
 
@@ -301,7 +307,10 @@ namespace Selretec.BusinessCore
             measurementModeSetting.TenantId = this.User.TenantId;
             measurementModeSetting.UserId = this.User.UserId;
             measurementModeSetting = MeasurementModeSettingDALProxy.Get(measurementModeSetting, this.User);
-            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_MEASUREMENT_SETTING", measurementModeSetting);
+            lock (startUpResponse.OutputValue)
+            {
+                startUpResponse.OutputValue.Add("IDS_OBJ_MEASUREMENT_SETTING", measurementModeSetting);
+            }
         }
 
         private void LoadUserComSetting(StartUpResponse startUpResponse)
@@ -315,7 +324,10 @@ namespace Selretec.BusinessCore
            );
 
             if (userComSettings != null && userComSettings.Count > 0)
-                lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_USERCOMSETTING", userComSettings.First());
+                lock (startUpResponse.OutputValue)
+                {
+                    startUpResponse.OutputValue.Add("IDS_OBJ_USERCOMSETTING", userComSettings.First());
+                }
 
         }
 
@@ -342,14 +354,20 @@ namespace Selretec.BusinessCore
                     }
                 }
             }
-            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DATALIST", windowDataLists);
+            lock (startUpResponse.OutputValue)
+            {
+                startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DATALIST", windowDataLists);
+            }
         }
 
         private void LoadWindow(StartUpResponse startUpResponse)
         {
             WindowDocument windowDocument = CreateWindow();
             User.WindowDocumentId = windowDocument.WindowDocumentId;
-            lock (startUpResponse.OutputValue) startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DOCUMENT", windowDocument);
+            lock (startUpResponse.OutputValue)
+            {
+                startUpResponse.OutputValue.Add("IDS_OBJ_WINDOW_DOCUMENT", windowDocument);
+            }
         }
 
         private WindowDocument CreateWindow()

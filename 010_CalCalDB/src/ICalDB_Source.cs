@@ -1,6 +1,8 @@
 namespace Cal.CalDB
 {
-    /// <summary>An opened calibration database, as CalDB_SourceFactory hands it to its caller.</summary>
+    /// <summary>
+    /// An opened calibration database, as CalDB_SourceFactory hands it to its caller.
+    /// </summary>
     public interface ICalDB_Source
     {
     }

@@ -45,7 +45,9 @@ namespace Selretec.DataAccessCore
             // Checked under the lock: reading the registrations while another thread loads them throws.
             bool flag;
             lock (SelretecContainer)
+            {
                 flag = HasComponent(SelretecContainer, serviceType);
+            }
 
             if (!flag)
             {

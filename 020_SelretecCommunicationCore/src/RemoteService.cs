@@ -61,71 +61,73 @@ namespace Selretec.CommunicationCore
                         // A tick reads the port under the lock that DisableRemote takes, so disabling
                         // waits for a reading in progress and leaves the port to the next job.
                         lock (pollLock)
-                        try
                         {
-                            CommunicationBridge communicationBridge = CommunicationBridge.GetInstance;
-                            int rtValue = 0;
-                            string retResult;
-
-                            string fromConnectionName = remoteCommand.FromConnectionName;
-
-                            // Ticks that arrive after a reply has been relayed, or after this poll was
-                            // disabled, do nothing.
-                            if (isRemoteProcessing || !disposeDictionary.ContainsValue(subscriberDispose))
+                            try
                             {
-                                return;
-                            }
+                                CommunicationBridge communicationBridge = CommunicationBridge.GetInstance;
+                                int rtValue = 0;
+                                string retResult;
 
-                            // Without command, wait for button pressed
-                            if (string.IsNullOrEmpty(remoteCommand.Command))
-                            {
-                                rtValue = communicationBridge.Receive(out retResult);
-                                // With no command set, only a BTN08 button reply triggers a relay;
-                                // all other replies are ignored until the next tick.
-                                if (retResult.Trim() == "BTN08")
+                                string fromConnectionName = remoteCommand.FromConnectionName;
+
+                                // Ticks that arrive after a reply has been relayed, or after this poll was
+                                // disabled, do nothing.
+                                if (isRemoteProcessing || !disposeDictionary.ContainsValue(subscriberDispose))
                                 {
-                                    RemoteStatus remoteStatus = new RemoteStatus();
-                                    remoteStatus.DeviceResponse = retResult.Trim();
-
-                                    // Set before sending so that overlapping ticks cannot relay
-                                    // the same reply twice.
-                                    isRemoteProcessing = true;
-                                    this.remoteHubCommAdapter.SendCommand(remoteFromName, fromConnectionName, remoteStatus);
-
-                                    DisableRemote(remoteCommand);
+                                    return;
                                 }
-                            }
-                            // With command, send it and wait for continous task
-                            else
-                            {
-                                // send and receive
-                                CommunicationCommand communicationCommand = new CommunicationCommand();
-                                communicationCommand.CommandDataType = communicationCommand.ResponseDataType = "String";
-                                communicationCommand.Command = remoteCommand.Command;
 
-                                // The remote command is resent on every tick until the reply
-                                // starts with OK.
-                                rtValue = communicationBridge.SendRecvData(ref communicationCommand);
-
-                                // get response
-                                if (rtValue == 0 && communicationCommand.DeviceResponse != null && 
-                                    communicationCommand.DeviceResponse.ToString().StartsWith("OK"))
+                                // Without command, wait for button pressed
+                                if (string.IsNullOrEmpty(remoteCommand.Command))
                                 {
-                                    RemoteStatus remoteStatus = new RemoteStatus();
-                                    remoteStatus.DeviceResponse = communicationCommand.DeviceResponse.ToString().Trim();
+                                    rtValue = communicationBridge.Receive(out retResult);
+                                    // With no command set, only a BTN08 button reply triggers a relay;
+                                    // all other replies are ignored until the next tick.
+                                    if (retResult.Trim() == "BTN08")
+                                    {
+                                        RemoteStatus remoteStatus = new RemoteStatus();
+                                        remoteStatus.DeviceResponse = retResult.Trim();
 
-                                    isRemoteProcessing = true;
-                                    this.remoteHubCommAdapter.SendCommand(remoteFromName, fromConnectionName, remoteStatus);
+                                        // Set before sending so that overlapping ticks cannot relay
+                                        // the same reply twice.
+                                        isRemoteProcessing = true;
+                                        this.remoteHubCommAdapter.SendCommand(remoteFromName, fromConnectionName, remoteStatus);
 
-                                    DisableRemote(remoteCommand);
+                                        DisableRemote(remoteCommand);
+                                    }
                                 }
-                            }
+                                // With command, send it and wait for continous task
+                                else
+                                {
+                                    // send and receive
+                                    CommunicationCommand communicationCommand = new CommunicationCommand();
+                                    communicationCommand.CommandDataType = communicationCommand.ResponseDataType = "String";
+                                    communicationCommand.Command = remoteCommand.Command;
 
-                        }
-                        catch (Exception ex)
-                        {
-                            // Errors inside a tick are logged only; the timer keeps running.
-                            Logger.Error(ex);
+                                    // The remote command is resent on every tick until the reply
+                                    // starts with OK.
+                                    rtValue = communicationBridge.SendRecvData(ref communicationCommand);
+
+                                    // get response
+                                    if (rtValue == 0 && communicationCommand.DeviceResponse != null && 
+                                        communicationCommand.DeviceResponse.ToString().StartsWith("OK"))
+                                    {
+                                        RemoteStatus remoteStatus = new RemoteStatus();
+                                        remoteStatus.DeviceResponse = communicationCommand.DeviceResponse.ToString().Trim();
+
+                                        isRemoteProcessing = true;
+                                        this.remoteHubCommAdapter.SendCommand(remoteFromName, fromConnectionName, remoteStatus);
+
+                                        DisableRemote(remoteCommand);
+                                    }
+                                }
+
+                            }
+                            catch (Exception ex)
+                            {
+                                // Errors inside a tick are logged only; the timer keeps running.
+                                Logger.Error(ex);
+                            }
                         }
 
                     });

@@ -309,7 +309,7 @@ namespace Selretec.RuleEngine.CS100P
                     var ruleEngine30 = new MeasurementRuleEngine();
                     resultList = ruleEngine30.Execute(userIdentity, functionalityName, inputSettings);
                     break;
-                // One reading of an average or interval measurement (031 AverageIntervalMeasure):
+                // One reading of an average or interval measurement (Selretec.BusinessWorkflow AverageIntervalMeasure):
                 // measure, wait while the instrument measures, then read the latest data.
                 case "MEASURE_SAMPLE_AVERAGE":
                 case "MEASURE_SAMPLE_INTERVAL":

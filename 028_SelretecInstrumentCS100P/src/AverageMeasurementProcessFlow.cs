@@ -5,7 +5,7 @@ using Selretec.Rest.DTO;
 namespace Selretec.Instrument.CS100P
 {
     /// <summary>
-    /// Result of an average or interval measurement: the readings that 031 AverageIntervalMeasure
+    /// Result of an average or interval measurement: the readings that Selretec.BusinessWorkflow AverageIntervalMeasure
     /// collected (one per average count, or the single reading of an interval) with their measured
     /// values (the float64 ones: X, Y, Z…) averaged, returned in the form of READ_LATEST_DATA.
     /// </summary>

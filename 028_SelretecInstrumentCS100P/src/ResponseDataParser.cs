@@ -169,11 +169,6 @@ namespace Selretec.Instrument.CS100P
                     convertSignleData = ByteHelper.ByteToFloat(recvDataBuff, readIndx);
                     readIndx += 4;
                     break;
-                case "SByte":
-                    EnsureAvailable(recvDataBuff, readIndx, 1);
-                    convertSignleData = unchecked((sbyte)recvDataBuff[readIndx]);
-                    readIndx += 1;
-                    break;
                 default:
                     break;
             }

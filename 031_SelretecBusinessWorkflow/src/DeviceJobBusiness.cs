@@ -324,7 +324,10 @@ namespace Selretec.BusinessWorkflow
                 deviceJobResponse.OutputValue.Add("IDS_OBJ_VIEW_COMM_STATUS", (object)viewCommunicationStatus);
                 Logger.Error(string.Format("Exception while executing ExecuteInstrumentRuleEngine"), rulecommE);
                 // A failed job releases the remote it locked (an enable job has already tried).
-                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE") removeService.UnlockRemote(myUserIdentity, deviceJob);
+                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE")
+                {
+                    removeService.UnlockRemote(myUserIdentity, deviceJob);
+                }
             }
             catch (Exception e)
             {
@@ -343,7 +346,10 @@ namespace Selretec.BusinessWorkflow
                 }
                 Logger.Error(string.Format("Exception while executing ExecuteInstrumentRuleEngine"), e);
                 // A failed job releases the remote it locked (an enable job has already tried).
-                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE") removeService.UnlockRemote(myUserIdentity, deviceJob);
+                if (deviceJob.FunctionalityName != "REMOTE_MODE_ENABLE")
+                {
+                    removeService.UnlockRemote(myUserIdentity, deviceJob);
+                }
             }
         }
 

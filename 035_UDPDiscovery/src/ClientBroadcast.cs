@@ -28,27 +28,31 @@ namespace UDP_Discovery
             List<MyUdpClient> myUDPClients = new List<MyUdpClient>();
             // A loopback target is reached from the loopback address alone.
             if (broadcastAddress != null && IPAddress.IsLoopback(broadcastAddress))
-                myUDPClients.Add(new MyUdpClient(new IPEndPoint(IPAddress.Loopback, 0)));
-            else
-            for (int i = 0; i < hostEntry.AddressList.Length; i++)
             {
-                if (hostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork)
+                myUDPClients.Add(new MyUdpClient(new IPEndPoint(IPAddress.Loopback, 0)));
+            }
+            else
+            {
+                for (int i = 0; i < hostEntry.AddressList.Length; i++)
                 {
-                    addr = hostEntry.AddressList[i];
-                    if (!IPAddress.IsLoopback(addr))
+                    if (hostEntry.AddressList[i].AddressFamily == AddressFamily.InterNetwork)
                     {
-                        // Addresses that cannot be bound are skipped; if none bind, DoBroadCast
-                        // sends nothing.
-                        try
+                        addr = hostEntry.AddressList[i];
+                        if (!IPAddress.IsLoopback(addr))
                         {
-                            // Port 0 lets the system pick a free source port; replies come back on
-                            // the listener's fixed port instead.
-                            MyUdpClient newClient = new MyUdpClient(new IPEndPoint(addr, 0));
-                            myUDPClients.Add(newClient);
-                        }
-                        catch
-                        {
-                            //ignore
+                            // Addresses that cannot be bound are skipped; if none bind, DoBroadCast
+                            // sends nothing.
+                            try
+                            {
+                                // Port 0 lets the system pick a free source port; replies come back on
+                                // the listener's fixed port instead.
+                                MyUdpClient newClient = new MyUdpClient(new IPEndPoint(addr, 0));
+                                myUDPClients.Add(newClient);
+                            }
+                            catch
+                            {
+                                //ignore
+                            }
                         }
                     }
                 }

@@ -53,22 +53,27 @@ namespace UDP_Discovery
                     // nothing. Replies come in on socket threads, so the check and the
                     // replacement go together.
                     lock (_clientsLock)
-                    if (!ClientsFound.Any(client => client.IpString == e.ClientResponse.Address.ToString()))
                     {
-                        List<HostInfo> refreshedClients = new List<HostInfo>(ClientsFound);
-                        // The local machine always goes first and remote hosts keep their arrival
-                        // order.
-                        if (host.IsLocal) refreshedClients.Insert(0, host);
-                        else refreshedClients.Add(host);
-                        //
-                        // You have to reassign the instance to ClientsFound
-                        // in order to fire the property change event.
-                        //
-                        ClientsFound = refreshedClients;
-                        added = true;
+                        if (!ClientsFound.Any(client => client.IpString == e.ClientResponse.Address.ToString()))
+                        {
+                            List<HostInfo> refreshedClients = new List<HostInfo>(ClientsFound);
+                            // The local machine always goes first and remote hosts keep their arrival
+                            // order.
+                            if (host.IsLocal) refreshedClients.Insert(0, host);
+                            else refreshedClients.Add(host);
+                            //
+                            // You have to reassign the instance to ClientsFound
+                            // in order to fire the property change event.
+                            //
+                            ClientsFound = refreshedClients;
+                            added = true;
+                        }
                     }
                 }
-                if (added) OnClientFound();
+                if (added)
+                {
+                    OnClientFound();
+                }
             }
         }
 
@@ -85,7 +90,10 @@ namespace UDP_Discovery
                 this.OnPropertyChanged("ClientServiceID");
                 // Hosts found for the old service number no longer match, so the list starts
                 // empty.
-                lock (_clientsLock) ClientsFound = new List<HostInfo>();
+                lock (_clientsLock)
+                {
+                    ClientsFound = new List<HostInfo>();
+                }
             }}
         }
 

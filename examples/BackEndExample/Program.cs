@@ -1,4 +1,4 @@
-// Calls the back end's session and provisioning proxies (013) as a host would, on the demo stores
+// Calls the back end's session and provisioning proxies (Selretec.BusinessProxy) as a host would, on the demo stores
 // the configuration selects: BackEndExample <tier zip> [user name] [password].
 using System;
 using System.Configuration;

@@ -60,7 +60,7 @@ namespace CalPlatformExample
                 datapoints.Name, string.Join(",", datapoints.DataPoint_8Bit_BitArray.GetActiveBitIndexes()),
                 datapoints.PostProcessing[0].Name, datapoints.PostProcessing[0].Enabled, displayInfo.Memories[0].Name);
 
-            // 4. Encrypted XML written and read back, as 017 reads it.
+            // 4. Encrypted XML written and read back, as Util_LUT_ImageViewer reads it.
             string encrypted = Path.Combine(work, "Meters.enc.xml");
             Console.WriteLine("Encrypted write: " + CalXML_Writer.WriteXMLString(encrypted, meters));
             Console.WriteLine("Header: " + System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(encrypted), 2, 10));

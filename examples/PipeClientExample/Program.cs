@@ -1,4 +1,4 @@
-// Example host of the pServer pipe service (034): connects to MeterPipe_<session id>, sends each
+// Example host of the pServer pipe service (pServer): connects to MeterPipe_<session id>, sends each
 // command given on the command line as one 124-byte CCHelperStruct frame and prints the reply.
 //   usage: mono PipeClientExample.exe [--pipe NAME] COMMAND[:value,value...] ...
 // COMMAND is a REQ_CS150_ name without the prefix (READXYZ) or a number; the values fill the data

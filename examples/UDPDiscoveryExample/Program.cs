@@ -3,7 +3,7 @@ using System.Net;
 using System.Threading;
 using UDP_Discovery;
 
-// Short example of 035: starts one responder per given service id, surveys for the first id
+// Short example of UDP_Discovery: starts one responder per given service id, surveys for the first id
 // at the given address (127.255.255.255 stays on this machine) and prints what was found.
 // Usage: UDPDiscoveryExample.exe <address> <survey id> <responder id>...
 class Program

@@ -1,4 +1,4 @@
-// Plain stand-in for the Display coclass of the maker's COM server, as 002_CalWinCOM calls it.
+// Plain stand-in for the Display coclass of the maker's COM server, as CalWinCOM calls it.
 // No display is behind it: every member returns a plain default or does nothing. Loader is the
 // licence check and always refuses.
 namespace CALMANV5Lib

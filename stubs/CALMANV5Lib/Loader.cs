@@ -1,4 +1,4 @@
-// Plain stand-in for the Loader coclass of the maker's COM server, as 002_CalWinCOM calls it.
+// Plain stand-in for the Loader coclass of the maker's COM server, as CalWinCOM calls it.
 // No device is behind it. Loader is the licence check and always refuses: LoadV4 never succeeds,
 // no licence is ever added or reported, and every other call returns a plain default.
 namespace CALMANV5Lib

@@ -1,4 +1,4 @@
-// Plain stand-in for the Meter coclass of the maker's COM server, as 002_CalWinCOM calls it.
+// Plain stand-in for the Meter coclass of the maker's COM server, as CalWinCOM calls it.
 // No meter is behind it: every member returns a plain default or does nothing. Loader is the
 // licence check and always refuses.
 namespace CALMANV5Lib

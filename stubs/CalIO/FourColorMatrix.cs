@@ -1,4 +1,4 @@
-// Stand-in for the maker's Cal.CalIO meter-profile library (not served): the members that 036's
+// Stand-in for the maker's Cal.CalIO meter-profile library (not served): the members that Util_App_FourColorMatrix's
 // four-colour matrix tool calls. The matrix is the four-colour method: it uses the chromaticities
 // of the red, green and blue readings and the full white reading of both sets.
 using System;
@@ -12,7 +12,10 @@ namespace Cal.CalIO
         double Z { get; }
     }
 
-    /// <summary>One row of a 3x3 correction matrix: output component I (0 X, 1 Y, 2 Z) = X*X + Y*Y + Z*Z of the input.</summary>
+    /// <summary>
+    /// One row of a 3x3 correction matrix: output component I (0 X, 1 Y, 2 Z) = X*X + Y*Y + Z*Z of
+    /// the input.
+    /// </summary>
     public class MeterProfileRow
     {
         public double I { get; set; }
@@ -21,7 +24,9 @@ namespace Cal.CalIO
         public double Z { get; set; }
     }
 
-    /// <summary>A meter correction matrix; a new one is the identity.</summary>
+    /// <summary>
+    /// A meter correction matrix; a new one is the identity.
+    /// </summary>
     public class MeterProfile_XYZ
     {
         public MeterProfileRow[] Rows { get; set; }
@@ -111,7 +116,9 @@ namespace Cal.CalIO
 
     public static class Formulas
     {
-        /// <summary>xyY to XYZ; X and Z stay 0 when x, y or Y is 0.</summary>
+        /// <summary>
+        /// xyY to XYZ; X and Z stay 0 when x, y or Y is 0.
+        /// </summary>
         public static bool XZ(double x, double y, double Y, out double X, out double Z)
         {
             X = Z = 0;

@@ -1,11 +1,13 @@
-// Stand-in for the maker's Cal.CalIO 3D LUT library (not served): the members that 017's LUT_Parser
+// Stand-in for the maker's Cal.CalIO 3D LUT library (not served): the members that Util_LUT_ImageViewer's LUT_Parser
 // and LutInfo call. A 3D LUT is held on its grid and evaluated by trilinear interpolation.
 using System;
 using System.Collections.Generic;
 
 namespace Cal.CalIO
 {
-    /// <summary>One node of a 3D LUT: grid coordinates (the header's point values) and outputs in percent.</summary>
+    /// <summary>
+    /// One node of a 3D LUT: grid coordinates (the header's point values) and outputs in percent.
+    /// </summary>
     public interface I3D_LUT_Point
     {
         ulong LutspaceIndex { get; }
@@ -24,7 +26,9 @@ namespace Cal.CalIO
 
     public static class ColorspacePublic
     {
-        /// <summary>Packs three 16-bit channels into one key: red in bits 32-47, green 16-31, blue 0-15.</summary>
+        /// <summary>
+        /// Packs three 16-bit channels into one key: red in bits 32-47, green 16-31, blue 0-15.
+        /// </summary>
         public static ulong EncodeRGB_Index(ushort red, ushort green, ushort blue)
         {
             return ((ulong)red << 32) | ((ulong)green << 16) | blue;
@@ -38,7 +42,9 @@ namespace Cal.CalIO
         }
     }
 
-    /// <summary>The nodes of a 3D LUT on a grid whose axes all use the same point values.</summary>
+    /// <summary>
+    /// The nodes of a 3D LUT on a grid whose axes all use the same point values.
+    /// </summary>
     public class CubeSpline
     {
         readonly double[] grid;
@@ -57,7 +63,9 @@ namespace Cal.CalIO
                     throw new ArgumentException("The points do not fill the grid.");
         }
 
-        /// <summary>Input and output in percent; input 100 is the last grid point.</summary>
+        /// <summary>
+        /// Input and output in percent; input 100 is the last grid point.
+        /// </summary>
         public double[] Evaluate(double red, double green, double blue)
         {
             Locate(red, out int r, out double tr);
@@ -95,7 +103,9 @@ namespace Cal.CalIO
         }
     }
 
-    /// <summary>A 3D LUT over percent RGB; the parameterless one is the identity (no LUT).</summary>
+    /// <summary>
+    /// A 3D LUT over percent RGB; the parameterless one is the identity (no LUT).
+    /// </summary>
     public class PatternAdaptive3D_Spline
     {
         readonly CubeSpline cube;

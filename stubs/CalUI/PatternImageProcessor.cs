@@ -1,4 +1,4 @@
-// Stand-in for the maker's CalUI image processor (not served): the member that 017's LUT image
+// Stand-in for the maker's CalUI image processor (not served): the member that Util_LUT_ImageViewer's LUT image
 // viewer calls. It runs every pixel of the image through the 3D LUT.
 using Cal.CalIO;
 using System;
@@ -29,7 +29,9 @@ namespace CalUI
             return result;
         }
 
-        /// <summary>Applies the LUT in place to 32-bit BGRA pixels; alpha stays.</summary>
+        /// <summary>
+        /// Applies the LUT in place to 32-bit BGRA pixels; alpha stays.
+        /// </summary>
         public static void CookPixels(byte[] bgra, PatternAdaptive3D_Spline lut)
         {
             for (int i = 0; i + 3 < bgra.Length; i += 4)

@@ -2,7 +2,7 @@
  * Stand-in for the maker's native colour library CalculateColor.dll (not in the tree, not served).
  * Built by stubs/CalculateColor/CalculateColor.csproj into bin/libCalculateColor.so, the file Mono
  * resolves for [DllImport("CalculateColor.dll")]. It has exactly the Calc_* entry points that
- * 030 CalculateColorAdapter declares, with the same struct layouts (Pack=4) and return codes
+ * Selretec.ColorCore CalculateColorAdapter declares, with the same struct layouts (Pack=4) and return codes
  * (1 success, 0 no data, -1 unusable). It computes for real, for the CIE 1931 2 degree observer,
  * from the XYZ rows it is given: Lv,x,y; u',v'; correlated colour temperature and Duv (1960 uv);
  * dominant (or negative complementary) wavelength and excitation purity against the equal-energy

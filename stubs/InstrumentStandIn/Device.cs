@@ -63,7 +63,9 @@ namespace InstrumentStandIn
             return string.Join(",", "OK00", product, "0100", serial, "0", "0");
         }
 
-        /// <summary>Answers one request payload (blocks of an Int32 id and its parameters).</summary>
+        /// <summary>
+        /// Answers one request payload (blocks of an Int32 id and its parameters).
+        /// </summary>
         public byte[] Handle(string cmd, byte[] payload, out string ret)
         {
             var reply = new List<byte>();

@@ -60,7 +60,10 @@ namespace InstrumentStandIn
             }
         }
 
-        /// <summary>Reads one parameter; a string, a double, or a double[] when num &gt; 1. Null when the data has ended.</summary>
+        /// <summary>
+        /// Reads one parameter; a string, a double, or a double[] when num &gt; 1. Null when the
+        /// data has ended.
+        /// </summary>
         public static object Decode(Param p, byte[] data, ref int i)
         {
             if (IsText(p.Type))

@@ -37,7 +37,7 @@ namespace InstrumentStandIn
             Console.WriteLine("{0} serial {1} on {2} -> {3}", product, serial, link, pty.SlavePath);
 
             // Each line on standard input is sent as a key report of the instrument's buttons, e.g.
-            // BTN08 for the measure button, which remote mode (020 RemoteService) waits for.
+            // BTN08 for the measure button, which remote mode (Selretec.CommunicationCore RemoteService) waits for.
             new Thread(() =>
             {
                 string line;
@@ -51,7 +51,9 @@ namespace InstrumentStandIn
         }
     }
 
-    /// <summary>Packet framing of the serial protocol, device side.</summary>
+    /// <summary>
+    /// Packet framing of the serial protocol, device side.
+    /// </summary>
     internal sealed class Framing
     {
         private const int MaxReplyPayload = 100;

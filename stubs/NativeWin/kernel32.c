@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Windows kernel32 calls the code makes (030 CalcColorDllDir.SetDllDirectory,
- * 034 CalMANPipeApp.GetConsoleWindow). Built into bin/libkernel32.so, the file Mono resolves for
+ * Stand-in for the Windows kernel32 calls the code makes (Selretec.ColorCore CalcColorDllDir.SetDllDirectory,
+ * pServer CalMANPipeApp.GetConsoleWindow). Built into bin/libkernel32.so, the file Mono resolves for
  * [DllImport("kernel32")]. There is no DLL search path or console window under Mono: the path is
  * kept and reported as set, and the console window handle is null, as for a process without one.
  */

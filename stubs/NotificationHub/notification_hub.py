@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stands in for the SignalR 2 notification server (hubs MeasureHub and RemoteHub) that the
-# SignalR client (022, Microsoft.AspNet.SignalR.Client 2.4.2) reaches at NotificationServiceURL.
+# SignalR client (Selretec.SignalRClient, Microsoft.AspNet.SignalR.Client 2.4.2) reaches at NotificationServiceURL.
 # Usage: python3 notification_hub.py <port>   (listens on 127.0.0.1, prints "listening on <port>")
 # Speaks negotiate/connect/start/send/poll/abort over server-sent events and long polling. Each
 # connection joins the group named by its GroupName query string. A client call

@@ -1,4 +1,4 @@
-// Stand-in for the Platform.VirtualFileSystem library (not served): only what 031
+// Stand-in for the Platform.VirtualFileSystem library (not served): only what Selretec.BusinessWorkflow
 // DeviceJobBusiness.GetTenantWorkflow calls. A view made from a native directory and added to
 // the manager resolves "<view name>://<relative path>" to a file under that directory.
 using System;

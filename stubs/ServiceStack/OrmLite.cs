@@ -91,7 +91,9 @@ namespace ServiceStack.OrmLite
 
 namespace ServiceStack.OrmLite.MySql
 {
-    /// <summary>MySQL through the ADO.NET provider registered as MySql.Data.MySqlClient (none ships here).</summary>
+    /// <summary>
+    /// MySQL through the ADO.NET provider registered as MySql.Data.MySqlClient (none ships here).
+    /// </summary>
     public class MySqlDialect : IOrmLiteDialectProvider
     {
         public static IOrmLiteDialectProvider Provider { get; } = new MySqlDialect();

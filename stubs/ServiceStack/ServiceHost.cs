@@ -29,12 +29,16 @@ namespace ServiceStack.ServiceHost
         public string Description { get; set; }
     }
 
-    /// <summary>Marks a request whose response is a T.</summary>
+    /// <summary>
+    /// Marks a request whose response is a T.
+    /// </summary>
     public interface IReturn<T>
     {
     }
 
-    /// <summary>Marks a request that returns nothing.</summary>
+    /// <summary>
+    /// Marks a request that returns nothing.
+    /// </summary>
     public interface IReturnVoid
     {
     }

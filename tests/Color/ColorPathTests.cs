@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Color
 {
-    // The colour path as 031 CalculateService calls it: 015 proxy -> 030 service -> native library stand-in.
+    // The colour path as Selretec.BusinessWorkflow CalculateService calls it: Selretec.ColorProxy -> Selretec.ColorCore service -> native library stand-in.
     public class ColorPathTests
     {
         static readonly UserIdentity User = new UserIdentity { UserId = "u", TenantId = "t", InstrumentId = "CS-150" };

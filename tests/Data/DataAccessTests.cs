@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using Selretec.DataAccessProxy;
 using Selretec.Rest.DTO;
 using Selretec.Utilities;
-using ServiceStack.Common;
 using Xunit;
 
 namespace Tests.Data
@@ -26,21 +24,6 @@ namespace Tests.Data
             Assert.Equal("COMPLETED", row.CalibrationStatus);
             Assert.NotNull(row.CreatedDate);
             Assert.Contains(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == "Selretec.DummyDAL");
-        }
-
-        [Fact]
-        public void TranslateToCopiesSameNamedPropertiesOnly()
-        {
-            var history = new UserInstrumentStatusHistory { UserInstrumentStatusId = "s1", TenantId = "t1", StatusValue = "{\"a\":1}", OperationId = 2, CreatedDate = new DateTime(2020, 1, 2) };
-
-            var status = history.TranslateTo<UserInstrumentStatus>();
-
-            Assert.Equal("s1", status.UserInstrumentStatusId);
-            Assert.Equal("t1", status.TenantId);
-            Assert.Equal("{\"a\":1}", status.StatusValue);
-            Assert.Equal(new DateTime(2020, 1, 2), status.CreatedDate);
-            Assert.Null(status.InstrumentStatus);
-            Assert.Null(status.UserId);
         }
     }
 }

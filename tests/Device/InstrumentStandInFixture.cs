@@ -60,7 +60,9 @@ namespace Tests.Device
                 return output.FindLast(l => l != null && l.StartsWith(prefix));
         }
 
-        /// <summary>Presses a button: the stand-in reports it on the port as a line (e.g. BTN08).</summary>
+        /// <summary>
+        /// Presses a button: the stand-in reports it on the port as a line (e.g. BTN08).
+        /// </summary>
         public void Press(string button)
         {
             process.StandardInput.WriteLine(button);

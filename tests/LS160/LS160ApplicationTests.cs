@@ -12,7 +12,9 @@ using Xunit;
 
 namespace Tests.LS160
 {
-    /// <summary>One instrument stand-in (LS-160) for all the tests of the LS160Appplication tool.</summary>
+    /// <summary>
+    /// One instrument stand-in (LS-160) for all the tests of the LS160Appplication tool.
+    /// </summary>
     public sealed class LS160StandIn : IDisposable
     {
         internal readonly InstrumentStandIn Instrument = new InstrumentStandIn("LS-160", "COM58", 16000160);
@@ -22,14 +24,19 @@ namespace Tests.LS160
             Instrument.Dispose();
         }
 
-        /// <summary>Luminance (Y) of the stand-in's latest measurement.</summary>
+        /// <summary>
+        /// Luminance (Y) of the stand-in's latest measurement.
+        /// </summary>
         public double LastMeasuredY()
         {
             return double.Parse(Regex.Match(Instrument.LastLine("measured "), "Y=(\\S+)").Groups[1].Value, CultureInfo.InvariantCulture);
         }
     }
 
-    /// <summary>Runs bin/LS160Appplication.exe with the given stdin lines (command first) and checks what it prints.</summary>
+    /// <summary>
+    /// Runs bin/LS160Appplication.exe with the given stdin lines (command first) and checks what it
+    /// prints.
+    /// </summary>
     [Collection("Serial port")]
     public class LS160ApplicationTests : IClassFixture<LS160StandIn>
     {

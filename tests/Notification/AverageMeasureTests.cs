@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Notification
 {
     /// <summary>
-    /// Average measurement (031 AverageIntervalMeasure) reports to the UI group through the
+    /// Average measurement (Selretec.BusinessWorkflow AverageIntervalMeasure) reports to the UI group through the
     /// notification hub stand-in, from an instrument stand-in connected as a device job would.
     /// </summary>
     [Collection("Serial port")]

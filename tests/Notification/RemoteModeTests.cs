@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Notification
 {
     /// <summary>
-    /// Remote mode around device jobs (031/020 RemoteService): after a job that carries a remote
+    /// Remote mode around device jobs (Selretec.BusinessWorkflow / Selretec.CommunicationCore RemoteService): after a job that carries a remote
     /// command the instrument's button reaches the UI group of RemoteHub, and the next such job
     /// gets the port back from the button poll.
     /// </summary>

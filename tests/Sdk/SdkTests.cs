@@ -9,7 +9,9 @@ using Xunit;
 
 namespace Tests.Sdk
 {
-    /// <summary>One CS-160 stand-in for the SDK tests, connected at the index the SDK lists it under.</summary>
+    /// <summary>
+    /// One CS-160 stand-in for the SDK tests, connected at the index the SDK lists it under.
+    /// </summary>
     public sealed class SdkInstrument : IDisposable
     {
         public readonly LightColorMISDK Sdk = LightColorMISDK.GetInstance();

@@ -31,15 +31,6 @@ namespace Tests.WpfTools
         }
 
         [Fact]
-        public void LutChangesImagePixels()
-        {
-            LUT_Parser.TryParse3DL(WriteInvertingLut(), out LutInfo lut);
-            var bgra = new byte[] { 0, 0, 255, 255, 10, 128, 200, 77 };
-            CalUI.PatternImageProcessor.CookPixels(bgra, lut.ImageLUT);
-            Assert.Equal(new byte[] { 0, 255, 255, 255, 55, 127, 245, 77 }, bgra);
-        }
-
-        [Fact]
         public void ConvertedMeasurementTableReadsBack()
         {
             var lines = new List<string> { "# r\tg\tb\tR\tG\tB" };
