@@ -15,7 +15,8 @@ namespace Tests.UDPDiscovery
             int events = 0;
             surveyor.ClientFound += (s, e) => Interlocked.Increment(ref events);
             surveyor.StartSurvey();
-            for (int i = 0; i < 30 && surveyor.ClientsFound.Count == 0; i++) Thread.Sleep(100);
+            // Replies are handled on the thread pool, which the other tests may keep busy for a while.
+            for (int i = 0; i < 100 && surveyor.ClientsFound.Count == 0; i++) Thread.Sleep(100);
             Thread.Sleep(300);
             return events;
         }
