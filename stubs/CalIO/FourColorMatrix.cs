@@ -1,5 +1,5 @@
-// Stand-in for the maker's Cal.CalIO meter-profile library (not served): the members that Util_App_FourColorMatrix's
-// four-colour matrix tool calls. The matrix is the four-colour method: it uses the chromaticities
+// Stand-in for the maker's Cal.CalIO meter-profile library (not served): the members that
+// Util_App_FourColorMatrix's four-colour matrix tool calls. The matrix is the four-colour method: it uses the chromaticities
 // of the red, green and blue readings and the full white reading of both sets.
 using System;
 

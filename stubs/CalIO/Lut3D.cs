@@ -1,5 +1,5 @@
-// Stand-in for the maker's Cal.CalIO 3D LUT library (not served): the members that Util_LUT_ImageViewer's LUT_Parser
-// and LutInfo call. A 3D LUT is held on its grid and evaluated by trilinear interpolation.
+// Stand-in for the maker's Cal.CalIO 3D LUT library (not served): the members that
+// Util_LUT_ImageViewer's LUT_Parser and LutInfo call. A 3D LUT is held on its grid and evaluated by trilinear interpolation.
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
-// Stand-in for the maker's CalUI image processor (not served): the member that Util_LUT_ImageViewer's LUT image
-// viewer calls. It runs every pixel of the image through the 3D LUT.
+// Stand-in for the maker's CalUI image processor (not served): the member that
+// Util_LUT_ImageViewer's LUT image viewer calls. It runs every pixel of the image through the 3D LUT.
 using Cal.CalIO;
 using System;
 using System.Windows.Media;
@@ -32,7 +32,7 @@ namespace CalUI
         /// <summary>
         /// Applies the LUT in place to 32-bit BGRA pixels; alpha stays.
         /// </summary>
-        public static void CookPixels(byte[] bgra, PatternAdaptive3D_Spline lut)
+        private static void CookPixels(byte[] bgra, PatternAdaptive3D_Spline lut)
         {
             for (int i = 0; i + 3 < bgra.Length; i += 4)
             {
