@@ -88,7 +88,7 @@ namespace CalAppPlatform
                 string expStr = "0";
                 if (split.Count > 2)
                     expStr = split[2];
-                double exp = double.Parse(expStr);
+                double exp = double.Parse(expStr, System.Globalization.CultureInfo.InvariantCulture);
                 return exp;
             }
         }
