@@ -49,7 +49,7 @@ namespace CalAppPlatform
 		{
 			if (d != null)
 			{
-				if (OnUIThreadOrSyncNull())
+				if (mySync == null)
 				{
 					d.BeginInvoke(stateObject, null, null);
 				}
@@ -88,7 +88,7 @@ namespace CalAppPlatform
 			if (mySync != null)
 			{
 
-				if (Thread.CurrentThread.IsBackground)
+				if (SynchronizationContext.Current != mySync)
 				{
 					OnBGThreadCount++;
 				return false;
