@@ -15,18 +15,20 @@ namespace CalAppPlatform
 
 		public static bool ReportError(object originator, int errorVal, string errorStr = "")
 		{
+			int warningLevel;
 			lock (syncRoot)
 			{
-				if (errorVal >= currentWarningLevel)
-				{
-					OnWarningSync(originator, new DllErrorEventArgs(errorVal, errorStr));
-					return false;
-				}
-				else if (errorVal != 0)
-				{
-					OnError(originator, new DllErrorEventArgs(errorVal, errorStr));
-					return true;
-				}
+				warningLevel = currentWarningLevel;
+			}
+			if (errorVal >= warningLevel)
+			{
+				OnWarningSync(originator, new DllErrorEventArgs(errorVal, errorStr));
+				return false;
+			}
+			else if (errorVal != 0)
+			{
+				OnError(originator, new DllErrorEventArgs(errorVal, errorStr));
+				return true;
 			}
 			return false;
 		}
