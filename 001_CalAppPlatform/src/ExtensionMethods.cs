@@ -100,8 +100,8 @@ namespace CalAppPlatform
             target.Rows.Clear();
 
             // The target rows are cleared first, so the result holds only the source rows.
-            // MissingSchemaAction.Add brings in any source columns the target lacks.
-            target.Merge(source, true, MissingSchemaAction.Add);
+            // MissingSchemaAction.Ignore drops any source columns the target lacks.
+            target.Merge(source, true, MissingSchemaAction.Ignore);
             return true;
         }
 
@@ -166,7 +166,7 @@ namespace CalAppPlatform
             ushort targetBit = (ushort)AppUtility.GetBitFromPercent(percent, is8Bit, isVideo);
 
             //if it is the target bit then we can save the processing time and simply return the result
-            if (testArray[targetBit])
+            if (testArray != null && targetBit < testArray.Length && testArray[targetBit])
             {
                 return targetBit;
             }
