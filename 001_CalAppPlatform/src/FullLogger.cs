@@ -106,7 +106,7 @@ namespace CalAppPlatform
         {
             if (fileName != null)
             {
-                string fullPath = Path.Combine(fullDirecotryPath, fileName);
+                string fullPath = Path.GetFullPath(Path.Combine(fullDirecotryPath, fileName));
                 // Double-checked locking. The outer test avoids the lock on every write, and the
                 // inner one stops two threads from both opening a handle.
                 if (currentWriter == null || currentWriter.LogFile.FullName != fullPath)
@@ -194,7 +194,7 @@ namespace CalAppPlatform
                 // The handle is named after the path, with backslashes replaced because they are
                 // reserved in kernel object names. This lets processes using the same file take
                 // turns.
-                waitHandle = new EventWaitHandle(true, System.Threading.EventResetMode.ManualReset, fullFileName.Replace('\\', '_'));
+                waitHandle = new EventWaitHandle(true, System.Threading.EventResetMode.AutoReset, fullFileName.Replace('\\', '_'));
                 waitHandle.WaitOne();
                 try
                 {
@@ -215,9 +215,9 @@ namespace CalAppPlatform
                             // writers can keep the file open.
                             StreamWriter temp = new StreamWriter(new FileStream(fullFileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite));
                             Writer = TextWriter.Synchronized(temp);
-                            // The raw writer is stored, not the synchronized wrapper, so a later
-                            // handle for this path writes through the unwrapped writer.
-                            AllStreamWriters[fullFileName] = temp;
+                            // The synchronized wrapper is stored, so a later handle for this path
+                            // writes through the same wrapper.
+                            AllStreamWriters[fullFileName] = Writer;
 
                         }
                     }
@@ -227,18 +227,18 @@ namespace CalAppPlatform
                     // Two blank lines and a start line mark each new session in the file.
                     Writer.WriteLine();
                     Writer.WriteLine();
-                    FullLogger.WriteFormatedLine(this, "Logger Create", "Starting Logging");
                 }
                 finally
                 {
                     waitHandle.Set();
                 }
+                FullLogger.WriteFormatedLine(this, "Logger Create", "Starting Logging");
             }
 
             public void WriteLine(string line)
             {
-                // Waits on the event and then sets it again. Because it is a manual reset event it
-                // is never reset, so the wait does not block.
+                // Waits on the event, which resets it automatically, and then sets it again so the
+                // next writer can proceed.
                 waitHandle.WaitOne();
                 lock (this)
                 {
