@@ -107,9 +107,12 @@ namespace CalAppPlatform
                 return;
             }
 
-            // With zero keys right is -1, and one key gives right equal to left; in both cases the
-            // first comparisons only touch index left, so an empty key list still reaches keys[0]
-            // and throws.
+            // With zero keys right is -1, and one key gives right equal to left; in both cases
+            // there is nothing to sort, so QuickSort is not entered.
+            if (keys.Count <= 1)
+            {
+                return;
+            }
             QuickSort(keys, items, comparer, 0, keys.Count - 1);
         }
 
@@ -132,8 +135,11 @@ namespace CalAppPlatform
                 throw new ArgumentNullException("comparer");
             }
 
-            // There is no small-count shortcut here, so an empty key list reaches keys[0] in
-            // QuickSort and throws ArgumentOutOfRangeException.
+            // Zero or one key needs no sorting, so QuickSort is only entered with two or more keys.
+            if (keys.Count <= 1)
+            {
+                return;
+            }
             QuickSort(keys, items1, items2, comparer, 0, keys.Count - 1);
         }
 
