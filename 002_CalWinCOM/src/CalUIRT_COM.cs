@@ -51,10 +51,17 @@ namespace CalWinCOM
         #region Private Methods and Properties
         private void CreateUIRT(Object objWaitHandle)
         {
-            myUIRT = new COM.UIRTClass();
-            // Connected is set only here, on a Create result of 1, and is never reset.
-            if (myUIRT.Create() == 1) { connected = true; }
-            ((AutoResetEvent)objWaitHandle).Set();
+            try
+            {
+                myUIRT = new COM.UIRTClass();
+                // Connected is set only here, on a Create result of 1, and is never reset.
+                if (myUIRT.Create() == 1) { connected = true; }
+            }
+            catch { /* connected stays false */ }
+            finally
+            {
+                ((AutoResetEvent)objWaitHandle).Set();
+            }
         }
 
 
