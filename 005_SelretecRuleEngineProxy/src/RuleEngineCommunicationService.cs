@@ -132,6 +132,7 @@ namespace Selretec.RuleEngineProxy
                     // assumes the service keeps their order and count.
                     for (int i = 0; i < communicationCmd.PostCommands.Count; i++)
                     {
+                        responseDictionary = new ResponseDictionary();
                         responseDictionary = RuleEngineInstrumentService.FormatOutputResponse(userIdentity, instCmd.PostCommands[i], communicationCmd.PostCommands[i], rulesInputValue);
                         resultantListResponseDictionary.Add(responseDictionary);
                     }
