@@ -113,8 +113,9 @@ namespace Selretec.Utilities
         {
             // IsNotificationStandAlone is not one of the built-in entries. Until it is added
             // through SelretecConfiguration.SetValue, GetValue returns an empty string here, and
-            // Convert.ToBoolean throws FormatException on it.
-            return Convert.ToBoolean(SelretecConfiguration.GetValue("IsNotificationStandAlone"));
+            // that empty string is read as false.
+            string value = SelretecConfiguration.GetValue("IsNotificationStandAlone");
+            return !string.IsNullOrEmpty(value) && Convert.ToBoolean(value);
         }
 
         /// <summary>
