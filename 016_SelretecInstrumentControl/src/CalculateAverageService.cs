@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace Selretec.InstrumentControl
@@ -51,12 +52,12 @@ namespace Selretec.InstrumentControl
                     if (waveIndex2SpectralValues.ContainsKey(i))
                     {
                         var spectralValues = waveIndex2SpectralValues[i];
-                        spectralValues.Add(Convert.ToDouble(spectralList[i]));
+                        spectralValues.Add(Convert.ToDouble(spectralList[i], CultureInfo.InvariantCulture));
                     }
                     else
                     {
                         List<double> spectralValues = new List<double>();
-                        spectralValues.Add(Convert.ToDouble(spectralList[i]));
+                        spectralValues.Add(Convert.ToDouble(spectralList[i], CultureInfo.InvariantCulture));
                         waveIndex2SpectralValues.Add(i, spectralValues);
                     }
                 }
@@ -81,7 +82,7 @@ namespace Selretec.InstrumentControl
                 {
                     // Indices are added in ascending order, so this keeps wavelength order for the
                     // dictionary as filled here.
-                    spectrals.Add(spec.Value.Average().ToString());
+                    spectrals.Add(spec.Value.Average().ToString(CultureInfo.InvariantCulture));
                 }
 
                 var spectralTxt = String.Join(",", spectrals);
