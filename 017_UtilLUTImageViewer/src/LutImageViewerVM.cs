@@ -83,7 +83,9 @@ namespace Util_LUT_ImageViewer
         public void SetNewImage(string filepath)
         {
             // Reprocesses at once with whatever table is current, which may be the empty default.
-            NativeImage = new BitmapImage(new Uri(filepath));
+            var image = new BitmapImage(new Uri(filepath));
+            image.Freeze();
+            NativeImage = image;
             UpdateProcessedImage();
         }
 
