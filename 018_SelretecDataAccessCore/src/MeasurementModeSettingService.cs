@@ -86,8 +86,8 @@ namespace Selretec.DataAccessCore
                     // If duplicate stored rows share a key, only the first one found is updated.
                     measurementModeMetaData = measurementModeMetaDataList.Where(lst => lst.MeasurementModeKey == setting.Key).First();
                     // Unchanged values are skipped, so UpdatedDate and UpdatedBy move only on a
-                    // real change. A null incoming value throws here.
-                    if (!setting.Value.Equals(measurementModeMetaData.MeasurementModeValue)) 
+                    // real change. A null incoming value is compared like any other value.
+                    if (!string.Equals(setting.Value, measurementModeMetaData.MeasurementModeValue)) 
                     {
                         measurementModeMetaData.MeasurementModeValue = setting.Value;
                          measurementModeMetaData.UpdatedDate = CommonHelper.GetCurrentUtcDateTime();
