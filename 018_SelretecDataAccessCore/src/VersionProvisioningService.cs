@@ -145,6 +145,16 @@ namespace Selretec.DataAccessCore
                             }
                         }
                     }
+                    else
+                    {
+                        // The package was already extracted in this run; this tenant's container
+                        // still has to be dropped so it is rebuilt from the new files.
+                        lock (ServiceLocator.AllContainer)
+                        {
+                            SimpleInjector.Container tenantContainer;
+                            ServiceLocator.AllContainer.TryRemove(item.TenantId, out tenantContainer);
+                        }
+                    }
                 }
             }
         }
