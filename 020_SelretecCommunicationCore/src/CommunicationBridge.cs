@@ -514,6 +514,12 @@ namespace Selretec.CommunicationCore
                 // table.
                 commInst.GetConnectInstrumentType(ref instType);
             }
+
+            COMPortChangeEventHandler handler = COMPortChangeEvent;
+            if (handler != null)
+            {
+                handler(this, comArgs);
+            }
         }
 
         #endregion
