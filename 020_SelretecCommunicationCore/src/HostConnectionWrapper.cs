@@ -177,8 +177,8 @@ namespace Selretec.CommunicationCore
                 for (int i = 0; i < cmd.Length; i++)
                     Cmd[i].strData = cmd[i];
 
-                // This overload dispatches with the Host_Conn_Open id.
-                int nRet = ExecuteProcess(mObjHostCtrl, Host_Conn_Open, Cmd, Cmd.Length, out Result);
+                // This overload dispatches with the Host_Conn_Send id.
+                int nRet = ExecuteProcess(mObjHostCtrl, Host_Conn_Send, Cmd, Cmd.Length, out Result);
 
                 if (nRet == 0)
                 {
