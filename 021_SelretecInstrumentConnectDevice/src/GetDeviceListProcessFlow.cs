@@ -35,8 +35,8 @@ namespace Selretec.Instrument.ConnectDevice
                 foreach (KeyValuePair<string, object> kvp in responseDictionary.Response)
                 {
                     // Keys from all devices share one flat dictionary. A key such as
-                    // "ResponseCode" returned by two devices throws ArgumentException on Add.
-                    returnValueDict.Add(kvp.Key, kvp.Value);
+                    // "ResponseCode" returned by two devices keeps the last device's value.
+                    returnValueDict[kvp.Key] = kvp.Value;
                 }
             }
         }
