@@ -184,7 +184,14 @@ namespace Selretec.SignalRClient
                 // SendHeartBeat on later ticks. The empty onError handler discards stream errors.
                 heartBeatDisposeObj = heartBeatObservable.Subscribe(onNext =>
                 {
-                    SendHeartBeat();
+                    try
+                    {
+                        SendHeartBeat();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex);
+                    }
                 },
                 onError =>
                 {
