@@ -36,11 +36,13 @@ namespace Selretec.SignalRClient
         }
 
         /// <summary>
-        /// Calling this twice adds duplicate handlers, so each event is then raised twice.
+        /// Calling this twice keeps a single pair of handlers, so each event is raised once.
         /// </summary>
         public void Connect(string groupName)
         {
             measureHubClient.StartHub(groupName);
+            measureHubClient.RecieveMeasurementStatusEvent -= MeasureHubClient_RecieveMeasurementStatusEvent;
+            measureHubClient.RecieveDeviceJobResponseEvent -= MeasureHubClient_RecieveDeviceJobResponseEvent;
             measureHubClient.RecieveMeasurementStatusEvent += MeasureHubClient_RecieveMeasurementStatusEvent;
             measureHubClient.RecieveDeviceJobResponseEvent += MeasureHubClient_RecieveDeviceJobResponseEvent;
         }
