@@ -32,7 +32,10 @@ namespace Selretec.InstrumentProxy
                     }
                 }
             }
-            return SelretecContainer.GetInstance(serviceType);
+            lock (SelretecContainer)
+            {
+                return SelretecContainer.GetInstance(serviceType);
+            }
         }
 
         private static void LoadSelretecContainer()
