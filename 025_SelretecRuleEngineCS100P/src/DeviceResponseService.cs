@@ -52,9 +52,10 @@ namespace Selretec.RuleEngine.CS100P
         {
             List<ResponseDictionary> responseDictionaryList = GetBatchCommandResponse(userIdentity, commandID, rulesInputValue);
 
-            // AddRange throws on a null list, which GetBatchCommandResponse returns when no
-            // responses came back.
-            UpdateResponse(responseDictionaryList, ref outputResponseDict);
+            // GetBatchCommandResponse returns null when no responses came back, so nothing is
+            // appended then.
+            if (responseDictionaryList != null)
+                UpdateResponse(responseDictionaryList, ref outputResponseDict);
             return responseDictionaryList;
         }
 
