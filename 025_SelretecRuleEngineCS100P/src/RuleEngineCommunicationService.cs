@@ -91,6 +91,9 @@ namespace Selretec.RuleEngine.CS100P
                     // assumes the proxy keeps their order and count.
                     for (int i = 0; i < resCommunicationCmd.PostCommands.Count; i ++)
                     {
+                        resDict = new ResponseDictionary();
+                        resDict.CommandId = instCmd.PostCommands[i].CommandId;
+                        resDict.Command = instCmd.PostCommands[i].Command;
                         resDict = RuleEngineInstrumentService.FormatOutputResponse(userIdentity, instCmd.PostCommands[i], resCommunicationCmd.PostCommands[i], rulesInputValue);
                         batchResponseDict.Add(resDict);
                     }
