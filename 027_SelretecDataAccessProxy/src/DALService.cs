@@ -30,7 +30,7 @@ namespace Selretec.DataAccessProxy
         {
             // The check runs once outside the lock so resolved services skip locking, and again
             // inside so only one thread loads the plugin when several miss at the same time.
-            if (!HasComponent(SelretecContainer, serviceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 // The container object itself is the lock target, so any other code locking on it
                 // shares this lock.
@@ -40,6 +40,7 @@ namespace Selretec.DataAccessProxy
                     {
                         //register all services here
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
@@ -47,6 +48,8 @@ namespace Selretec.DataAccessProxy
             // returning null.
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         #endregion
 
@@ -180,7 +183,7 @@ namespace Selretec.DataAccessProxy
         {
             // The check runs once outside the lock so resolved services skip locking, and again
             // inside so only one thread loads the plugin.
-            if (!HasComponent(SelretecContainer, serviceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 lock (SelretecContainer)
                 {
@@ -188,11 +191,14 @@ namespace Selretec.DataAccessProxy
                     {
                         //register all services here
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         #endregion
 
