@@ -40,11 +40,11 @@ namespace Selretec.Instrument.CS100P
                 returnValueDict.Add("ResponseCode", myFunctionalitySetting.DeviceResponseDictionary.Last().Response["ResponseCode"].ToString());
             }
 
-            // Every response must have a ResponseCode key or the indexer throws; any code starting
+            // Responses without a ResponseCode key are skipped; any code starting
             // with "ER" sets the same message, so repeated errors give one message.
             foreach (var item in myFunctionalitySetting.DeviceResponseDictionary)
             {
-                if (item.Response["ResponseCode"].ToString().StartsWith("ER"))
+                if (item.Response.ContainsKey("ResponseCode") && item.Response["ResponseCode"].ToString().StartsWith("ER"))
                 {
                     myFunctionalitySetting.ErrorMessage = "Send command responseCode is ER";
                 }
