@@ -44,15 +44,15 @@ namespace Selretec.Instrument.CS100P
             foreach (var name in nameList)
             {
                 // Each field is looked up in both the first and the last response. With a single
-                // response, First and Last are the same entry, so a found name is added twice and
-                // Add throws ArgumentException.
+                // response, First and Last are the same entry; a value found in the last response
+                // replaces the one taken from the first.
                 if (myFunctionalitySetting.DeviceResponseDictionary.First().Response.ContainsKey(name))
                 {
                     returnValueDict.Add(name, myFunctionalitySetting.DeviceResponseDictionary.First().Response[name]);
                 }
                 if (myFunctionalitySetting.DeviceResponseDictionary.Last().Response.ContainsKey(name))
                 {
-                    returnValueDict.Add(name, myFunctionalitySetting.DeviceResponseDictionary.Last().Response[name]);
+                    returnValueDict[name] = myFunctionalitySetting.DeviceResponseDictionary.Last().Response[name];
                 }
             }
             // For these instrument ids both color space fields are forced to 5, and elements 1 and
