@@ -88,13 +88,16 @@ namespace Selretec.Instrument.CS100P
                 this.returnValueDict.Add("ResponseCode", this.myFunctionalitySetting.DeviceResponseDictionary.Last().Response["ResponseCode"].ToString());
             }
             // Replaces the last reply's status and code with those of the first reply whose code
-            // starts with "ER". That reply must also carry DeviceStatus, or the indexer throws.
+            // starts with "ER". If that reply carries no DeviceStatus, only the code is replaced.
             foreach (ResponseDictionary responseDictionary in this.myFunctionalitySetting.DeviceResponseDictionary)
             {
                 if (responseDictionary.Response.ContainsKey("ResponseCode") && responseDictionary.Response["ResponseCode"].ToString().StartsWith("ER"))
                 {
                     this.returnValueDict["ResponseCode"] = responseDictionary.Response["ResponseCode"].ToString();
-                    this.returnValueDict["DeviceStatus"] = responseDictionary.Response["DeviceStatus"].ToString();
+                    if (responseDictionary.Response.ContainsKey("DeviceStatus"))
+                    {
+                        this.returnValueDict["DeviceStatus"] = responseDictionary.Response["DeviceStatus"].ToString();
+                    }
                     break;
                 }
             }
