@@ -230,13 +230,16 @@ namespace Selretec.Instrument.CS100P
         /// <returns></returns>
         public static int GetCommandNum(string instrumentName, ref int commandNum)
         {
-            // Only a null dictionary is checked here; an unknown instrumentName throws
-            // KeyNotFoundException.
+            // A null dictionary or an unknown instrumentName returns -1221.
             if (IDMapReadDataBaseDict == null)
             {
                 return -1221;
             }
-            IDMapReadData idMapReadData = IDMapReadDataBaseDict[instrumentName];
+            IDMapReadData idMapReadData;
+            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            {
+                return -1221;
+            }
             commandNum = idMapReadData.Commands.Count();
             return 0;
         }
@@ -249,7 +252,11 @@ namespace Selretec.Instrument.CS100P
             {
                 return -1221;
             }
-            IDMapReadData idMapReadData = IDMapReadDataBaseDict[instrumentName];
+            IDMapReadData idMapReadData;
+            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            {
+                return -1221;
+            }
             // Names are appended to the caller's list, and the emptiness check below also counts
             // items that were already in it.
             foreach (var command in idMapReadData.Commands)
@@ -278,7 +285,11 @@ namespace Selretec.Instrument.CS100P
             {
                 return -1221;
             }
-            IDMapReadData idMapReadData = IDMapReadDataBaseDict[instrumentName];
+            IDMapReadData idMapReadData;
+            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            {
+                return -1221;
+            }
             foreach (var command in idMapReadData.Commands)
             {
                 // Two commands with the same name throw ArgumentException from Dictionary.Add. The
@@ -307,7 +318,11 @@ namespace Selretec.Instrument.CS100P
             {
                 return -1221;
             }
-            IDMapReadData idMapReadData = IDMapReadDataBaseDict[instrumentName];
+            IDMapReadData idMapReadData;
+            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            {
+                return -1221;
+            }
             // The first command whose name matches exactly, case included, is used; no match gives
             // -1221.
             var findCommandList = idMapReadData.Commands.Where(cmd => cmd.Name == command).FirstOrDefault();
