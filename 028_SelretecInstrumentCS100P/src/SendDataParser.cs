@@ -91,8 +91,7 @@ namespace Selretec.Instrument.CS100P
         {
             int retStatus = 0;
 
-            // Object arrays, double arrays and List<object> are sent element by element. Other
-            // array types produce no bytes.
+            // Arrays and List<object> are sent element by element.
             if (idData.GetType().IsArray)
             {
                 if (idData.GetType() == typeof(object[]))
@@ -100,9 +99,12 @@ namespace Selretec.Instrument.CS100P
                     object[] tmpObjectarray = idData as object[];
                     for (int i = 0; i < tmpObjectarray.Count(); i++)
                     {
-                        // Only the last element's status is returned, so a failure on an earlier
-                        // element can be hidden; that element's bytes are also left out.
+                        // The first element that fails stops the conversion and its status is returned.
                         retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, tmpObjectarray[i]);
+                        if (retStatus != 0)
+                        {
+                            return retStatus;
+                        }
                     }
                 }
                 else if (idData.GetType() == typeof(double[]))
@@ -111,6 +113,21 @@ namespace Selretec.Instrument.CS100P
                     for (int i = 0; i < tmpDoublearray.Count(); i++)
                     {
                         retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, tmpDoublearray[i]);
+                        if (retStatus != 0)
+                        {
+                            return retStatus;
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (object element in (Array)idData)
+                    {
+                        retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, element);
+                        if (retStatus != 0)
+                        {
+                            return retStatus;
+                        }
                     }
                 }
             }
@@ -120,6 +137,10 @@ namespace Selretec.Instrument.CS100P
                 foreach (Object tmp1 in TmpList)
                 {
                     retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, tmp1);
+                    if (retStatus != 0)
+                    {
+                        return retStatus;
+                    }
                 }
             }
             else
