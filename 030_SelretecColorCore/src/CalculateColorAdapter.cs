@@ -301,9 +301,8 @@ namespace Selretec.ColorCore
             // ConvertSpectralDataToDictionary pads the readings out to that full range.
             targetDataInfo[0].StartingWavelength = Convert.ToInt16(360);
             targetDataInfo[0].EndingWavelength = Convert.ToInt16(740);
-            // The pitch is taken from the instrument, while the padded spectral data always uses
-            // 10 nm steps.
-            targetDataInfo[0].WavelengthPitch = Convert.ToInt16(selectedTarget.TargetProperty.InstrumentStatusDict["IDS_WAVELENGTH_INTERVAL"]);
+            // The pitch is always 10 nm, matching the padded spectral data.
+            targetDataInfo[0].WavelengthPitch = Convert.ToInt16(10);
             int startWavelength = Convert.ToInt32(selectedTarget.TargetProperty.InstrumentStatusDict["IDS_STARTWAVELENGTH"]);
             int endWavelength = Convert.ToInt32(selectedTarget.TargetProperty.InstrumentStatusDict["IDS_ENDWAVELENGTH"]);
             Dictionary<string, object> spectralDataDict = ConvertSpectralDataToDictionary(startWavelength, endWavelength, selectedTarget.SpectralData[groupCode].ToString());
@@ -343,7 +342,7 @@ namespace Selretec.ColorCore
                                            sample.SampleProperty.InstrumentStatusDict["IDS_MEASUREDATATYPE"].ToString()));
             sampleDataInfo[0].StartingWavelength = Convert.ToInt16(360);
             sampleDataInfo[0].EndingWavelength = Convert.ToInt16(740);
-            sampleDataInfo[0].WavelengthPitch = Convert.ToInt16(sample.SampleProperty.InstrumentStatusDict["IDS_WAVELENGTH_INTERVAL"]);
+            sampleDataInfo[0].WavelengthPitch = Convert.ToInt16(10);
             int startWavelength = Convert.ToInt32(sample.SampleProperty.InstrumentStatusDict["IDS_STARTWAVELENGTH"]);
             int endWavelength = Convert.ToInt32(sample.SampleProperty.InstrumentStatusDict["IDS_ENDWAVELENGTH"]);
             Dictionary<string, object> spectralDataDict = ConvertSpectralDataToDictionary(startWavelength, endWavelength, sample.SpectralData[groupCode].ToString());
@@ -527,7 +526,7 @@ namespace Selretec.ColorCore
             double[] spectralDataArray = new double[39];
             // The array length equals the number of dictionary entries. With full padding this is
             // 39 values, from 360 to 740 nm.
-            spectralDataArray = spectralDataDict.Select(kvp => Convert.ToDouble(kvp.Value)).ToArray();
+            spectralDataArray = spectralDataDict.Select(kvp => Convert.ToDouble(kvp.Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             return spectralDataArray;
         }
 
