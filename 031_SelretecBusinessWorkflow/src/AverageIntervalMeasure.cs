@@ -94,7 +94,8 @@ namespace Selretec.BusinessWorkflow
 
             try
             {
-                IObservable<int> averageObservable = System.Reactive.Linq.Observable.Range(0, measureSetting.AverageCount);
+                int averageCount = measureSetting.IsAverageEnabled ? measureSetting.AverageCount : 1;
+                IObservable<int> averageObservable = System.Reactive.Linq.Observable.Range(0, averageCount);
                 // The subscription is tied to the token, so cancelling disposes it; each reading
                 // checks the token again because the rule call and process run synchronously
                 // inside onNext.
@@ -127,7 +128,7 @@ namespace Selretec.BusinessWorkflow
 
                     // The functionality process runs once per averaging set, only after the final
                     // reading, using all readings gathered in AverageDeviceResponseDictionary.
-                    if (measureSetting.AverageCount == measurementStatus.CurrentAverageCount)
+                    if (averageCount == measurementStatus.CurrentAverageCount)
                     {
                         DoFunctionalityProcess();
                         // Without intervals this is the whole job, so the job is marked completed
@@ -155,7 +156,7 @@ namespace Selretec.BusinessWorkflow
 
                     // After the last reading of an averaging set inside an interval run, the
                     // completed count is reset so the next interval starts its averages from zero.
-                    if (measureSetting.AverageCount == measurementStatus.CompletedAverageCount && measureSetting.IntervalCount != measurementStatus.CurrentIntervalCount)
+                    if (averageCount == measurementStatus.CompletedAverageCount && measureSetting.IntervalCount != measurementStatus.CurrentIntervalCount)
                     {
                         measurementStatus.CompletedAverageCount = 0;
                         if (measureSetting.IsIntervalEnabled)
@@ -270,7 +271,10 @@ namespace Selretec.BusinessWorkflow
                         }
 
                         if (token.IsCancellationRequested)
+                        {
+                            isFunctionalityProcessStarted = false;
                             return;
+                        }
 
                         if (measureSetting.IntervalCount == measurementStatus.CurrentIntervalCount)
                         {
