@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using Selretec.Rest.DTO;
 using System.Dynamic;
 using Selretec.InstrumentProxy;
@@ -72,13 +73,13 @@ namespace Selretec.BusinessWorkflow
                             {
                                 var spectraValue = measuredDataInDegreeSpectraDict[i];
 
-                                spectraValue.Add(Convert.ToDouble(responseAsList1[i]));
+                                spectraValue.Add(Convert.ToDouble(responseAsList1[i], CultureInfo.InvariantCulture));
                             }
                             else
                             {
                                 var spectraValue = new List<double>();
 
-                                spectraValue.Add(Convert.ToDouble(responseAsList1[i]));
+                                spectraValue.Add(Convert.ToDouble(responseAsList1[i], CultureInfo.InvariantCulture));
 
                                 measuredDataInDegreeSpectraDict.Add(i, spectraValue);
                             }
@@ -118,7 +119,7 @@ namespace Selretec.BusinessWorkflow
                             {
                                 // Dictionary enumeration order is not guaranteed by the type; this
                                 // relies on positions coming out in insertion order 0, 1, 2.
-                                lstSpectralAverageValue.Add(keyValue.Value.Average().ToString());
+                                lstSpectralAverageValue.Add(keyValue.Value.Average().ToString(CultureInfo.InvariantCulture));
                             }
 
                             string measuredData = string.Join(",", lstSpectralAverageValue);
