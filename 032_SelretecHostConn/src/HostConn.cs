@@ -62,7 +62,7 @@ namespace Selretec.HostConn
             this.StopBit = StopBits.One;
 
             // The port is built with the defaults; later changes to BaudRate, ParityBit, DataBits
-            // or StopBit are never copied to it.
+            // or StopBit are copied to it when it is opened.
             myPort = new SerialPort(portName, BaudRate, ParityBit, DataBits, StopBit);
             this.ReadTimeOut = DefaultTimeoutMs;
             this.WriteTimeOut = DefaultTimeoutMs;
@@ -125,6 +125,10 @@ namespace Selretec.HostConn
 
             try
             {
+                myPort.BaudRate = BaudRate;
+                myPort.Parity = ParityBit;
+                myPort.DataBits = DataBits;
+                myPort.StopBits = StopBit;
                 myPort.Open();
             }
             catch
