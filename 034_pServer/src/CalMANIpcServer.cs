@@ -82,7 +82,15 @@ public class CalMANIpcServer :  IpcPipeCallback
     void OnAsyncWriteComplete(IAsyncResult result)
     {
         System.IO.Pipes.PipeStream stream = (System.IO.Pipes.PipeStream)result.AsyncState;
-        stream.EndWrite(result);
+        try
+        {
+            stream.EndWrite(result);
+        }
+        catch (System.Exception)
+        {
+            // A write that cannot finish closes this client's pipe; the server keeps running.
+            stream.Close();
+        }
     }
     public Boolean IsStopped()
     {
