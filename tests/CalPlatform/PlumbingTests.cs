@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using CalAppPlatform;
 using CalAppPlatform.Events;
 using Xunit;
@@ -24,6 +25,19 @@ namespace Tests.CalPlatform
             string log = File.ReadAllText(Path.Combine(folder, "test.log"));
             Assert.Contains("Licensing           : first line", log);
             Assert.Contains("second line", log);
+        }
+
+        [Fact]
+        public void FullLoggerInARelativeFolderStartsItsFileOnce()
+        {
+            string folder = Guid.NewGuid().ToString();
+            var logger = new FullLogger(folder, "test.log") { LogLevel = (int)LoggingLevels.LEVEL_ALL };
+            new AppLogger(logger);
+            AppLogger.LogMessage(LoggingCategory.Licensing, "first");
+            AppLogger.LogMessage(LoggingCategory.Licensing, "second");
+            string log = File.ReadAllText(Path.Combine(folder, "test.log"));
+            Directory.Delete(folder, true);
+            Assert.Single(Regex.Matches(log, "Starting Logging"));
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Tests.Notification
         private readonly ConcurrentQueue<MeasurementStatus> statuses = new ConcurrentQueue<MeasurementStatus>();
         private readonly ConcurrentQueue<DeviceJobResponse> responses = new ConcurrentQueue<DeviceJobResponse>();
 
-        private DeviceJobResponse MeasureAverage(string port, string uiGroup, int count, Action<MeasureHubUIAdapter, MeasurementStatus> onStatus)
+        private DeviceJobResponse MeasureAverage(string port, string uiGroup, int count, Action<MeasureHubUIAdapter, MeasurementStatus> onStatus, bool averageEnabled = true)
         {
             var user = new UserIdentity { UserId = "test", TenantId = "test", ComPort = port };
             // A port that an earlier test left open would keep this one from opening.
@@ -41,7 +41,7 @@ namespace Tests.Notification
             ui.Connect(uiGroup);
             try
             {
-                var setting = new MeasurementSetting { IsAverageEnabled = true, AverageCount = count, FromConnectionName = uiGroup };
+                var setting = new MeasurementSetting { IsAverageEnabled = averageEnabled, AverageCount = count, FromConnectionName = uiGroup };
                 var job = new DeviceJob
                 {
                     FunctionalityName = "MEASURE_SAMPLE_AVERAGE",
@@ -76,6 +76,19 @@ namespace Tests.Notification
                 dynamic reading = response.OutputValue["IdsObjReturnValue"];
                 Assert.Equal("OK  ", (string)reading.ResponseCode);
                 Assert.InRange((double)reading.Y, 60, 100);
+            }
+        }
+
+        [Fact]
+        public void WithAveragingOffOneReadingCompletesTheJob()
+        {
+            using (new NotificationHubStandIn())
+            using (new InstrumentStandIn("LS-160", "COM60", 20240516))
+            {
+                MeasureAverage("COM60", "UI-single", 0, (ui, status) => { }, false);
+
+                Assert.Equal(new[] { "1 Started", "1 Completed" }, statuses.Select(s => s.CurrentAverageCount + " " + s.CurrentAverageStatus));
+                Assert.Equal("MEASURE_SAMPLE_AVERAGE", Assert.Single(responses).FunctionalityName);
             }
         }
 
