@@ -1,44 +1,152 @@
-using ServiceStack.ServiceHost;
 using System;
+using ServiceStack.ServiceHost;
 using System.Collections.Generic;
 
 namespace Selretec.Rest.DTO
 {
     /// <summary>
-    /// Both the request and the reply use this type; CalibrationDate is nullable so that no
-    /// calibration on record can be represented.
+    /// Several routes bind to this class; ServiceStack fills Id and TenantId from the path
+    /// segments.
     /// </summary>
-    [global::System.Serializable]
-    [Route("/LastCalibration", "GET")]
-    public class LastCalibration:IReturn<LastCalibration>
+    [Route("/devicejobId/{Id}", "GET")]
+    [System.Serializable]
+    [Route("/ProcessDeviceJob", "POST")]
+    [Route("/devicejob", "GET,POST,PUT,DELETE")]
+    [Route("/devicejob/{TenantId}", "GET")]
+    [Route("/devicejob/{TenantId}/{Id}", "GET")]
+    [Api("GET or DELETE a single deviceJob by Id. Use POST to create a new devicejob and PUT to update it")]
+    public class DeviceJob : IReturn<DeviceJob>
     {
-        public string UserId { get; set; }
-        public string InstrumentId { get; set; }
-        public String CalibrationType { get; set; }
-        public DateTime? CalibrationDate { get; set; }
-    }
+        /// <summary>
+        /// Starts the response list empty rather than null, so callers can add to it at once.
+        /// </summary>
+        public DeviceJob()
+        {
+            // A fresh instance always holds null here, so this test always passes.
+            if (DeviceResponseDictionary == null)
+            {
+                DeviceResponseDictionary = new List<ResponseDictionary>();
+            }
+        }        
 
-    [global::System.Serializable]
-    [Route("/FunctionalitySetting", "GET")]
-    public class FunctionalitySetting:IReturn<FunctionalitySetting>
-    {
-        public String FunctionalityName { get; set; }
-        public string InstrumentId { get; set; }
-        public string ErrorMessage { get; set; }
-        public UserIdentity User { get; set; }
+        #region Properties
+
+        public string Id { get; set; }
+
+        public string TenantId { get; set; }
+
+        public string FunctionalityName { get; set; }
+
+        public string JobStatus { get; set; }
+
+        public string FromUserID { get; set; }
+
+        public string InstrumentCode { get; set; }
+
+        public DateTime? RequestedDate { get; set; }
+
+        public DateTime? RequestCompletedDate { get; set; }
+
+        public string ToAgentId { get; set; }
+
+        public string DeviceResponse { get; set; }
+
+        public string FailMessage { get; set; }
+
         public List<ResponseDictionary> DeviceResponseDictionary { get; set; }
-        /// <summary>
-        /// Keyed by an int, with one response list per entry, kept apart from the flat
-        /// DeviceResponseDictionary.
-        /// </summary>
-        public Dictionary<int, List<ResponseDictionary>> AverageDeviceResponseDictionary { get; set; }
 
-        /// <summary>
-        /// Settings and ReturnResponse are open dictionaries, so their keys form an informal
-        /// contract between client and service.
-        /// </summary>
-        public Dictionary<string, object> Settings { get; set; }
-        public Dictionary<string, object> ReturnResponse { get; set; }
+        public Dictionary<string, object> InputSettings { get; set; }
+
+        public Dictionary<string, Dictionary<string, string>> CalculatedColorValue { get; set; }
+        #endregion
     }
 
+    /// <summary>
+    /// Application exception that can carry an error code and a comment beside the message.
+    /// </summary>
+    public class SpectraMagicAppException : Exception
+    {
+        #region Constructors
+
+        public SpectraMagicAppException()
+        {
+        }
+
+        public SpectraMagicAppException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Leaves Comment null; only the three-argument form sets it.
+        /// </summary>
+        public SpectraMagicAppException(string message, string errorCode)
+            : base(message)
+        {
+            this.ErrorCode = errorCode;
+        }
+
+        public SpectraMagicAppException(string message, string errorCode, string comment)
+            : base(message)
+        {
+            this.ErrorCode = errorCode;
+            this.Comment = comment;
+        }
+        #endregion
+
+        #region Properties
+
+        public string ErrorCode { get; set; }
+
+        public string Comment { get; set; }
+
+        #endregion
+    }
+    /// <summary>
+    /// No constructor sets ErrorCode, so it stays null unless assigned after construction.
+    /// </summary>
+    public class RuleEngineCommException : Exception
+    {
+        #region Constructors
+
+        public RuleEngineCommException()
+        {
+        }
+
+        public RuleEngineCommException(string message)
+            : base(message)
+        {
+        }
+        #endregion
+
+        #region Properties
+
+        public string ErrorCode { get; set; }
+
+        #endregion
+    }
+    /// <summary>
+    /// As with RuleEngineCommException, ErrorCode is set only by assignment.
+    /// </summary>
+    public class CommunicationException : Exception
+    {
+        #region Constructors
+
+        public CommunicationException()
+        {
+        }
+
+        public CommunicationException(string message)
+            : base(message)
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string ErrorCode { get; set; }
+
+        #endregion
+    }
 }
