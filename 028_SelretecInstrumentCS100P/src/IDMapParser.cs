@@ -231,12 +231,8 @@ namespace Selretec.Instrument.CS100P
         public static int GetCommandNum(string instrumentName, ref int commandNum)
         {
             // A null dictionary or an unknown instrumentName returns -1221.
-            if (IDMapReadDataBaseDict == null)
-            {
-                return -1221;
-            }
             IDMapReadData idMapReadData;
-            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            if (IDMapReadDataBaseDict == null || !IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
             {
                 return -1221;
             }
@@ -248,12 +244,8 @@ namespace Selretec.Instrument.CS100P
         {
             int returnCode = 0;
 
-            if (IDMapReadDataBaseDict == null)
-            {
-                return -1221;
-            }
             IDMapReadData idMapReadData;
-            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            if (IDMapReadDataBaseDict == null || !IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
             {
                 return -1221;
             }
@@ -281,12 +273,8 @@ namespace Selretec.Instrument.CS100P
         {
             int returnCode = 0;
 
-            if (IDMapReadDataBaseDict == null)
-            {
-                return -1221;
-            }
             IDMapReadData idMapReadData;
-            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            if (IDMapReadDataBaseDict == null || !IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
             {
                 return -1221;
             }
@@ -314,12 +302,8 @@ namespace Selretec.Instrument.CS100P
         {
             int returnCode = 0;
 
-            if (IDMapReadDataBaseDict == null)
-            {
-                return -1221;
-            }
             IDMapReadData idMapReadData;
-            if (!IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
+            if (IDMapReadDataBaseDict == null || !IDMapReadDataBaseDict.TryGetValue(instrumentName, out idMapReadData))
             {
                 return -1221;
             }
