@@ -94,40 +94,13 @@ namespace Selretec.Instrument.CS100P
             // Arrays and List<object> are sent element by element.
             if (idData.GetType().IsArray)
             {
-                if (idData.GetType() == typeof(object[]))
+                foreach (object element in (Array)idData)
                 {
-                    object[] tmpObjectarray = idData as object[];
-                    for (int i = 0; i < tmpObjectarray.Count(); i++)
+                    // The first element that fails stops the conversion and its status is returned.
+                    retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, element);
+                    if (retStatus != 0)
                     {
-                        // The first element that fails stops the conversion and its status is returned.
-                        retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, tmpObjectarray[i]);
-                        if (retStatus != 0)
-                        {
-                            return retStatus;
-                        }
-                    }
-                }
-                else if (idData.GetType() == typeof(double[]))
-                {
-                    double[] tmpDoublearray = idData as double[];
-                    for (int i = 0; i < tmpDoublearray.Count(); i++)
-                    {
-                        retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, tmpDoublearray[i]);
-                        if (retStatus != 0)
-                        {
-                            return retStatus;
-                        }
-                    }
-                }
-                else
-                {
-                    foreach (object element in (Array)idData)
-                    {
-                        retStatus = SelectConvertType(ref sendDataList, tmpIDinfo, element);
-                        if (retStatus != 0)
-                        {
-                            return retStatus;
-                        }
+                        return retStatus;
                     }
                 }
             }
