@@ -120,6 +120,14 @@ namespace Tests.PipeServer
         }
 
         [Fact]
+        public void GetSerialAfterAFailedStartupAnswers()
+        {
+            var meter = new CommonMeter();
+            Assert.NotEqual(0u, Result(Process(meter, CommonMeter.REQ_CS150_STARTUP, 99)));
+            Assert.Equal((uint)CommonMeter.REQ_CS150_GET_SERIAL, BitConverter.ToUInt32(Process(meter, CommonMeter.REQ_CS150_GET_SERIAL, 99), 4));
+        }
+
+        [Fact]
         public void SetSyncIsRefusedBeforeStartupAndThenSetsTheInstrumentsSyncMode()
         {
             using (new InstrumentStandIn("CS-150", "COM73", 15000073))

@@ -549,7 +549,7 @@ namespace pServer
      private int comPort;
      private bool bInitialized;
 
-     private Dictionary<int, string> myDevices;
+     private Dictionary<int, string> myDevices = new Dictionary<int, string>();
     }
 
   }
