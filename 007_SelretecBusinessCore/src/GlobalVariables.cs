@@ -50,6 +50,9 @@ namespace Selretec.BusinessCore
             }
             lock (GlobalVariables.VersioningLock)
             {
+                // Versioning may have removed the container since the check above.
+                if (!HasComponent(tenantTierVersion))
+                    LoadTenantContainer(tenantTierVersion, serviceType);
                 declaringContainerOfBLType = AllContainer[tenantTierVersion.TenantId];
             }
             return declaringContainerOfBLType.GetInstance(serviceType);

@@ -35,7 +35,10 @@ namespace Selretec.DataAccessCore
 
                 lock (GlobalVariables.VersioningLock)
                 {
-                    // Throws KeyNotFoundException if no container was stored for this tenant id.
+                    // Versioning may have removed the container since the check above. Throws
+                    // KeyNotFoundException if no container was stored for this tenant id.
+                    if (!HasComponent(tenantTierVersion))
+                        LoadTenantContainer(provider, tenantTierVersion, serviceType);
                     container = AllContainer[tenantTierVersion.TenantId];
                 }
             return container.GetInstance(serviceType);

@@ -91,15 +91,19 @@ namespace Tests.BackEnd
             Assert.Null(filter.Collections);
         }
 
-        static void AssertWaitsFor(object versioningLock, ThreadStart lookup)
+        static void AssertWaitsFor(object versioningLock, ThreadStart lookup, Action whileWaiting = null)
         {
-            var thread = new Thread(lookup);
+            Exception failure = null;
+            var thread = new Thread(() => { try { lookup(); } catch (Exception e) { failure = e; } });
             lock (versioningLock)
             {
                 thread.Start();
                 Assert.False(thread.Join(500));
+                if (whileWaiting != null)
+                    whileWaiting();
             }
             Assert.True(thread.Join(10000));
+            Assert.Null(failure);
         }
 
         [Fact]
@@ -109,8 +113,11 @@ namespace Tests.BackEnd
             var probe = new Calibration { TenantId = user.TenantId, UserId = user.UserId };
             CalibrationDALProxy.Get(probe, user);
             var dataCore = Loaded("Selretec.DataAccessCore");
+            // Versioning drops the tenant's container while the lookup waits; the lookup loads it again.
+            var dataContainers = (ConcurrentDictionary<string, Container>)dataCore.GetType("Selretec.DataAccessCore.ServiceLocator").GetField("AllContainer").GetValue(null);
+            Container dropped;
             AssertWaitsFor(dataCore.GetType("Selretec.DataAccessCore.GlobalVariables").GetField("VersioningLock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null),
-                () => CalibrationDALProxy.Get(probe, user));
+                () => CalibrationDALProxy.Get(probe, user), () => dataContainers.TryRemove(user.TenantId, out dropped));
 
             // The business tier's own tenant locator, with a container already loaded for a tenant.
             Selretec.BusinessProxy.LogOutBALProxy.Process(new LogOut { TenantId = user.TenantId, UserName = "nobody" }, null);
