@@ -22,20 +22,23 @@ namespace Selretec.CommunicationProxy
 
         public static object GetInstance(Type serviceType)
         {
-            // Double-checked lock: the outer check avoids locking once registered; the inner one
+            // Double-checked lock: the outer check avoids locking once loaded; the inner one
             // stops two threads loading at once.
-            if (!HasComponent(SelretecContainer, serviceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 lock (SelretecContainer)
                 {
                     if (!HasComponent(SelretecContainer, serviceType))
                     {
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         public static void LoadSelretecContainer()
         {

@@ -30,7 +30,7 @@ namespace Selretec.BusinessProxy
             // Cheap check outside the lock so calls after the first load skip locking; a type the
             // library never registers still rescans the registrations and takes the lock every
             // time.
-            if (!HasComponent(SelretecContainer, serviceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 lock (SelretecContainer)
                 {
@@ -41,6 +41,7 @@ namespace Selretec.BusinessProxy
                         // Registers every type from the library, not just the one asked for, so
                         // one load serves all proxies.
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
@@ -49,6 +50,8 @@ namespace Selretec.BusinessProxy
             // library lacks an implementation.
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         /// <summary>
         /// Loads the container.

@@ -19,18 +19,21 @@ namespace Selretec.ColorProxy
         {
             // Double-checked lock: the outer check avoids locking once loaded, the inner one stops
             // two threads loading and registering the assembly twice.
-            if (!HasComponent(SelretecContainer, ServiceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, ServiceType))
             {
                 lock (SelretecContainer)
                 {
                     if (!HasComponent(SelretecContainer, ServiceType))
                     {
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             return SelretecContainer.GetInstance(ServiceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         public static void LoadSelretecContainer()
         {

@@ -15,18 +15,21 @@ namespace Selretec.ColorProxy
         {
             // Double-checked lock: the outer check avoids locking once loaded, the inner one stops
             // two threads loading and registering the assembly twice.
-            if (!HasComponent(SelretecContainer, serviceType))
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 lock (SelretecContainer)
                 {
                     if (!HasComponent(SelretecContainer, serviceType))
                     {
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         public static void LoadSelretecContainer()
         {

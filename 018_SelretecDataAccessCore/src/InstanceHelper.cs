@@ -56,9 +56,9 @@ namespace Selretec.DataAccessCore
    
         public static object GetInstance(Type serviceType)
         {
-            // True only once this service type is registered, so an unknown type triggers a load
-            // of the shared plugin library.
-            var flag = HasComponent(SelretecContainer, serviceType);
+            // True only once the library is loaded and this service type is registered, so an
+            // unknown type, or any type while another thread is loading, triggers the locked path.
+            var flag = _containerLoaded && HasComponent(SelretecContainer, serviceType);
 
             if (!flag)
             {
@@ -70,12 +70,15 @@ namespace Selretec.DataAccessCore
                     if (!flag)
                     {
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             // Throws if the loaded library still has no registration for the requested type.
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         public static void LoadSelretecContainer()
         {

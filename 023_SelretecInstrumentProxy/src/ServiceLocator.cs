@@ -20,20 +20,23 @@ namespace Selretec.InstrumentProxy
 
         public static object GetInstance(Type serviceType)
         {
-            // The lock guards only the load; the unlocked check lets already-registered types
-            // resolve without waiting.
-            if (!HasComponent(SelretecContainer, serviceType))
+            // The lock guards only the load; once it has finished, the unlocked check lets registered
+            // types resolve without waiting.
+            if (!_containerLoaded || !HasComponent(SelretecContainer, serviceType))
             {
                 lock (SelretecContainer)
                 {
                     if (!HasComponent(SelretecContainer, serviceType))
                     {
                         LoadSelretecContainer();
+                        _containerLoaded = true;
                     }
                 }
             }
             return SelretecContainer.GetInstance(serviceType);
         }
+
+        private static volatile bool _containerLoaded;
 
         private static void LoadSelretecContainer()
         {
