@@ -80,10 +80,11 @@ namespace Selretec.BusinessProxy
 
             foreach (var consistencyType in consistencyTypes)
             {
-                // Only the last interface from GetInterfaces is used as the service key;
-                // AllowOverridingRegistrations lets a later type take over a key already
-                // registered, and a repeat load replace earlier entries.
-                SelretecContainer.Register(consistencyType.GetInterfaces().Last(), consistencyType, Lifestyle.Transient);
+                // Each of its interfaces is a service key, so the contract resolves whatever else
+                // the type implements; AllowOverridingRegistrations lets a later type take over a
+                // key already registered, and a repeat load replace earlier entries.
+                foreach (var serviceType in consistencyType.GetInterfaces())
+                    SelretecContainer.Register(serviceType, consistencyType, Lifestyle.Transient);
             }
 
             // Fails here, not on first use, if any registered type cannot be built.
