@@ -594,9 +594,6 @@ namespace Selretec.CommunicationCore
                             // COMポート番号を取得
                             Match m = serchString.Match(name);
                             portNameKeys.Add(m.ToString());
-                            // Stops at the first COM device, so this list never holds more than
-                            // one port.
-                            break;
                         }
                     }
                 }

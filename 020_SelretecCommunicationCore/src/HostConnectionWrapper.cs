@@ -225,6 +225,7 @@ namespace Selretec.CommunicationCore
                     Result = IntPtr.Zero;
                     nRet = ExecuteProcess(mObjHostCtrl, Host_Conn_Recv, null, 0, out Result);
                     result = Marshal.GetObjectForNativeVariant(Result);
+                    bres = nRet == 0;
 
                 }
             }
@@ -235,8 +236,6 @@ namespace Selretec.CommunicationCore
             }
 
             Marshal.FreeCoTaskMem(Result);
-            // bres is never set to true here; callers must look at result rather than the return
-            // value.
             return bres;
         }
 
@@ -263,6 +262,7 @@ namespace Selretec.CommunicationCore
                     Result = IntPtr.Zero;
                     nRet = ExecuteProcess(mObjHostCtrl, Host_Conn_Recv, null, 0, out Result);
                     result = Marshal.GetObjectForNativeVariant(Result);
+                    bres = nRet == 0;
 
                 }
             }

@@ -55,5 +55,17 @@ namespace Tests.Device
                 Assert.Equal(DateTime.Now.Year, (int)latest["MeasurementData_Year"]);
             }
         }
+
+        [Fact]
+        public void ComPortListHoldsEveryComDevice()
+        {
+            using (new InstrumentStandIn("LS-160", "COM58", 20240518))
+            using (new InstrumentStandIn("CS-150", "COM59", 15000059))
+            {
+                var ports = Selretec.CommunicationCore.Communication.GetInstance.GetComPortList();
+                Assert.Contains("COM58", ports);
+                Assert.Contains("COM59", ports);
+            }
+        }
     }
 }
