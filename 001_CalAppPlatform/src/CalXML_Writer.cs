@@ -693,16 +693,14 @@ namespace CalAppPlatform
         /// locks. Entries are never removed.
         /// </summary>
         private static object GetLockObj(string path) {
-            // The ContainsKey check and the indexer run outside the lock while another thread may
-            // be adding to the Dictionary.
-            if (!FileWriteLocker.ContainsKey(path)) {
-                lock (FileWriteLocker) {
-                    if (!FileWriteLocker.ContainsKey(path)) {
-                        FileWriteLocker.Add(path, new object());
-                    }
+            // The Dictionary is read and written only under its own lock, since other threads may
+            // be adding to it.
+            lock (FileWriteLocker) {
+                if (!FileWriteLocker.ContainsKey(path)) {
+                    FileWriteLocker.Add(path, new object());
                 }
+                return FileWriteLocker[path];
             }
-            return FileWriteLocker[path];
         }
 
         /// <summary>

@@ -16,12 +16,13 @@ namespace CalAppPlatform
 		static void Timer_Tick(object sender, EventArgs e)
 		{
 			var timer = (DispatcherTimer)sender;
+			// Stopped first, so an action that pumps messages or throws cannot be ticked again.
+			timer.Stop();
 			var act = timer.Tag as Action;
 			if (act != null)
 			{
 				act();
 			}
-			timer.Stop();
 		}
 	}
 }
