@@ -894,7 +894,7 @@ namespace ClientPlatform
 
         public static double GammaITU_EBU(double stim, double gamma)
         {
-            return GammaITU_EBU(stim, gamma, 0.055);
+            return GammaITU_EBU(stim, gamma, 0.099);
         }
 
         public static double GammaITU_EBU(double stim, double gamma, double offset)

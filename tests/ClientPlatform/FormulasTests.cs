@@ -30,6 +30,15 @@ namespace Tests.ClientPlatform
 		}
 
 		[Fact]
+		public void ITU_gamma_curve_meets_its_linear_segment_and_GammaPoint_recovers_its_gamma()
+		{
+			// Rec.709 decoding: the power segment (offset 0.099) meets stim / 4.5 at the 0.0812 break.
+			Assert.Equal(0.0812 / 4.5, Formulas.Y(GammaFormulas.ITU_EBU, 0.0813, 1 / 0.45, 1000, 100, 0.1), 3);
+			var fY = Formulas.Y(GammaFormulas.ITU_EBU, 0.5, 2.4, 1000, 100, 0.1);
+			Assert.Equal(2.4, Formulas.GammaPoint(GammaFormulas.ITU_EBU, 0.5, fY, 2.4, 1000, 100, 0.1), 6);
+		}
+
+		[Fact]
 		public void RGBtosRGB_rounds_on_the_sRGB_curve()
 		{
 			// Linear 0.2140 encodes to sRGB 0.5, so it splits the rounding of the result.
